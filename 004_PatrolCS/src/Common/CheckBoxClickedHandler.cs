@@ -1,0 +1,6 @@
+using System;
+
+namespace PatrolCS.Common
+{
+    public delegate void CheckBoxClickedHandler(Boolean state);
+}

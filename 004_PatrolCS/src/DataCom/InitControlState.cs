@@ -1,0 +1,6 @@
+using System;
+
+namespace PatrolCS.DataCom
+{
+    internal delegate void InitControlState(Boolean UseSate);
+}

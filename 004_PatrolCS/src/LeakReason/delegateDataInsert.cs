@@ -1,0 +1,7 @@
+namespace PatrolCS.LeakReason
+{
+    /// <summary>
+    /// 数据插入
+    /// </summary>
+    internal delegate void delegateDataInsert();
+}

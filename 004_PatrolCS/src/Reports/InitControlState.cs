@@ -1,0 +1,8 @@
+namespace PatrolCS.Reports
+{
+    /// <summary>
+    /// 启用和禁用按钮事件
+    /// </summary>
+    /// <param name="state">不可用/可用</param>
+    internal delegate void InitControlState(bool state);
+}

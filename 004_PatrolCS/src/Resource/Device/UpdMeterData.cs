@@ -1,0 +1,7 @@
+namespace PatrolCS.Resource.Device
+{
+    /// <summary>
+    /// 回调方法
+    /// </summary>
+    public delegate void UpdMeterData();
+}

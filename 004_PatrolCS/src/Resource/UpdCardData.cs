@@ -1,0 +1,10 @@
+namespace PatrolCS.Resource
+{
+
+    /// <summary>
+    /// 更新巡更周期表格数据
+    /// </summary>
+    /// <param name="KeepChoice">保持选择</param>
+    public delegate void UpdCardData(bool KeepChoice);
+
+}

@@ -1,0 +1,4 @@
+namespace PatrolCS
+{
+    public delegate void UpdPlanData();
+}
