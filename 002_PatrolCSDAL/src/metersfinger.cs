@@ -163,7 +163,7 @@ namespace PatrolCS.DAL
             {
                 strSql.Append(" where " + strWhere);
             }
-            object obj = DBUtility.DbHelperSQL.GetSingle(strSql.ToString());
+            object obj = DBUtility.DbHelper.GetSingle(strSql.ToString());
             if (obj == null)
             {
                 return 0;

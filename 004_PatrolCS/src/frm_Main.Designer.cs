@@ -1,0 +1,57 @@
+namespace PatrolCS
+{
+    partial class frm_Main
+    {
+        /// <summary>
+        /// 必需的设计器变量。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows 窗体设计器生成的代码
+
+        private void InitializeComponent()
+        {
+            this.mns_Main = new System.Windows.Forms.MenuStrip();
+            this.mns_Main.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // mns_Main
+            // 
+            this.mns_Main.Location = new System.Drawing.Point(0, 0);
+            this.mns_Main.Name = "mns_Main";
+            this.mns_Main.Size = new System.Drawing.Size(1024, 25);
+            this.mns_Main.TabIndex = 0;
+            // 
+            // frm_Main
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(1024, 700);
+            this.Controls.Add(this.mns_Main);
+            this.MainMenuStrip = this.mns_Main;
+            this.Name = "frm_Main";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "巡检管理系统";
+            this.mns_Main.ResumeLayout(false);
+            this.mns_Main.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+
+        private System.Windows.Forms.MenuStrip mns_Main;
+    }
+}
