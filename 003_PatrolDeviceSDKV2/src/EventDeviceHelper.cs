@@ -263,6 +263,20 @@ namespace PatrolDeviceSDK_V2
         {
             ZVDeviceDLL dll = ZVDeviceDLL.GetInstance();
             //Register the function
+            funcEnumEventPatrolDevice = (Type_EnumEventPatrolDevice)dll.GetDelegateForFunction("EnumEventPatrolDevice", typeof(Type_EnumEventPatrolDevice));
+            funcGetDevicePath = (Type_GetDevicePath)dll.GetDelegateForFunction("GetDevicePath", typeof(Type_GetDevicePath));
+            funcGetDeviceID = (Type_GetDeviceID)dll.GetDelegateForFunction("GetDeviceID", typeof(Type_GetDeviceID));
+            funcGetDeviceType = (Type_GetDeviceType)dll.GetDelegateForFunction("GetDeviceType", typeof(Type_GetDeviceType));
+            funcGetDeviceTime = (Type_GetDeviceTime)dll.GetDelegateForFunction("GetDeviceTime", typeof(Type_GetDeviceTime));
+            funcSetDeviceTime = (Type_SetDeviceTime)dll.GetDelegateForFunction("SetDeviceTime", typeof(Type_SetDeviceTime));
+            funcSetDeviceTimeEx = (Type_SetDeviceTimeEx)dll.GetDelegateForFunction("SetDeviceTimeEx", typeof(Type_SetDeviceTimeEx));
+            funcGetVersionString = (Type_GetVersionString)dll.GetDelegateForFunction("GetVersionString", typeof(Type_GetVersionString));
+            funcGetRecordCapacity = (Type_GetRecordCapacity)dll.GetDelegateForFunction("GetRecordCapacity", typeof(Type_GetRecordCapacity));
+            funcGetCrashRecordCount = (Type_GetCrashRecordCount)dll.GetDelegateForFunction("GetCrashRecordCount", typeof(Type_GetCrashRecordCount));
+            funcGetCrashRecord = (Type_GetCrashRecord)dll.GetDelegateForFunction("GetCrashRecord", typeof(Type_GetCrashRecord));
+            funcClearCrashRecord = (Type_ClearCrashRecord)dll.GetDelegateForFunction("ClearCrashRecord", typeof(Type_ClearCrashRecord));
+            funcGetRecordCount = (Type_GetRecordCount)dll.GetDelegateForFunction("GetRecordCount", typeof(Type_GetRecordCount));
+            funcClearRecord = (Type_ClearRecord)dll.GetDelegateForFunction("ClearRecord", typeof(Type_ClearRecord));
             funcUpdateSoftware = (Type_UpdateSoftware)dll.GetDelegateForFunction("UpdateSoftware", typeof(Type_UpdateSoftware));
             funcSetInspectorInfo = (Type_SetInspectorInfo)dll.GetDelegateForFunction("SetInspectorInfo", typeof(Type_SetInspectorInfo));
             funcGetInspectorInfo = (Type_GetInspectorInfo)dll.GetDelegateForFunction("GetInspectorInfo", typeof(Type_GetInspectorInfo));
@@ -301,7 +315,7 @@ namespace PatrolDeviceSDK_V2
                     records = new GPSRECORD[ReadNumber];
                     for (int i = 0; i < ReadNumber; i++)
                     {
-                        GPSRECORDINFO info = (GPSRECORDINFO)Marshal.PtrToStructure((IntPtr)(infs.ToInt32() + Marshal.SizeOf(typeof(GPSRECORDINFO)) * i), typeof(GPSRECORDINFO));
+                        GPSRECORDINFO info = (GPSRECORDINFO)Marshal.PtrToStructure(IntPtr.Add(infs, Marshal.SizeOf(typeof(GPSRECORDINFO)) * i), typeof(GPSRECORDINFO));
                         if ((info.isFingerCheck & 0x0001) == 0x0001)
                             records[i].isFingerCheck = true;
                         else
@@ -451,7 +465,7 @@ namespace PatrolDeviceSDK_V2
         public bool UpdateSoftware(string DevicePath, string SoftwareFilePath, PROGRESSCALLBACK CallbackFunc)
         {
             byte[] Path = Encoding.ASCII.GetBytes(DevicePath);
-            byte[] path = Encoding.ASCII.GetBytes(SoftwareFilePath);
+            byte[] path = Encoding.ASCII.GetBytes(SoftwareFilePath + "\0");
             return funcUpdateSoftware(Path,path,CallbackFunc);
         }
         /// <summary>
@@ -699,7 +713,7 @@ namespace PatrolDeviceSDK_V2
                     {
                         try
                         {
-                            RECORDINFO info = (RECORDINFO)Marshal.PtrToStructure((IntPtr)(infs.ToInt32() + Marshal.SizeOf(typeof(RECORDINFO)) * i), typeof(RECORDINFO));
+                            RECORDINFO info = (RECORDINFO)Marshal.PtrToStructure(IntPtr.Add(infs, Marshal.SizeOf(typeof(RECORDINFO)) * i), typeof(RECORDINFO));
                             if ((info.isFingerCheck & 0x0001) == 0x0001)
                                 records[i].isFingerCheck = true;
                             else
@@ -734,7 +748,7 @@ namespace PatrolDeviceSDK_V2
         public bool SetLineName(string DevicePath, UInt16 index, string LineName)
         {
             byte[] Path = Encoding.ASCII.GetBytes(DevicePath);
-            byte[] name = Encoding.GetEncoding(936).GetBytes(LineName);
+            byte[] name = Encoding.GetEncoding(936).GetBytes(LineName + "\0");
             return funcSetRouteName(Path, index, name);
         }
 
@@ -748,7 +762,7 @@ namespace PatrolDeviceSDK_V2
                 byte[] str = Encoding.GetEncoding(936).GetBytes(Names[i]);
                 temp[i] = Marshal.AllocHGlobal(str.Length + 2);
                 Marshal.Copy( str, 0, temp[i], str.Length);
-                Marshal.WriteByte((IntPtr)((int)temp[i] + str.Length), 0);
+                Marshal.WriteByte(IntPtr.Add(temp[i], str.Length), 0);
             }
             retVal = funcSetEventName(Path, index, (UInt16)(Names.Length), temp);
             for (int i = 0; i < Names.Length; i++)

@@ -40,7 +40,7 @@ namespace PatrolDeviceSDK_V2
         public bool GetDFileInfo(string DevicePath, string FilePath, out uint FileLength)
         {
             byte[] _DevicePath = Encoding.ASCII.GetBytes(DevicePath);
-            byte[] _FilePath = Encoding.ASCII.GetBytes(FilePath);
+            byte[] _FilePath = Encoding.ASCII.GetBytes(FilePath + "\0");
             byte[] origShortNameOut = new byte[16];
             uint origFileLength;
             bool result = funcGetDFileInfo(_DevicePath, _FilePath, origShortNameOut, out origFileLength);
@@ -76,7 +76,7 @@ namespace PatrolDeviceSDK_V2
         public bool DeleteDFile(string DevicePath, string FilePath)
         {
             byte[] _DevicePath = Encoding.ASCII.GetBytes(DevicePath);
-            byte[] _FilePath = Encoding.ASCII.GetBytes(FilePath);
+            byte[] _FilePath = Encoding.ASCII.GetBytes(FilePath + "\0");
             return funcDeleteDFile(_DevicePath, _FilePath);
         }
 

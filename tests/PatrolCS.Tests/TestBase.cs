@@ -40,6 +40,27 @@ namespace PatrolCS.Tests
             }
         }
 
+        /// <summary>The stand-in reader's folder.</summary>
+        protected string DeviceDir { get { return Path.Combine(Dir, "device"); } }
+
+        /// <summary>Attaches the stand-in reader with its ID and type number.</summary>
+        protected void Attach(string type = "00000201", int id = 1234, bool gps = false)
+        {
+            DeviceFile("device.txt", "id=" + id, "type=" + type, "gps=" + (gps ? 1 : 0));
+        }
+
+        protected void DeviceFile(string name, params string[] lines)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(DeviceDir, name)));
+            File.WriteAllLines(Path.Combine(DeviceDir, name), lines);
+        }
+
+        protected string[] DeviceLines(string name)
+        {
+            string file = Path.Combine(DeviceDir, name);
+            return File.Exists(file) ? File.ReadAllLines(file) : new string[0];
+        }
+
         protected static void Sql(string sql) { DbHelper.ExecuteSql(sql); }
         protected static string Scalar(string sql) { object o = DbHelper.GetSingle(sql); return o == null ? null : o.ToString(); }
         protected static int Count(string sql) { return int.Parse(Scalar(sql)); }

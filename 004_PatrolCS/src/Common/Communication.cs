@@ -87,7 +87,7 @@ namespace PatrolCS.Common
             bool bRet;
             while (true)
             {
-                bRet = EventDeviceHelper.GetEventRecord(StatciDatacomHelper.DevicePath, offset, out items);
+                bRet = EventDeviceHelper.GetEventRecord(StatciDatacomHelper.DevicePath, (ushort)offset, out items);
                 if (!bRet)
                     break;
                 if (_list.Count > 80000)
