@@ -174,6 +174,20 @@ namespace GARSALIO.PatrolSDK
         public EventDeviceSDK()
         {
             ZVDeviceDLL dll = ZVDeviceDLL.GetInstance();
+            funcEnumEventPatrolDevice = (Type_EnumEventPatrolDevice)dll.GetDelegateForFunction("EnumEventPatrolDevice", typeof(Type_EnumEventPatrolDevice));
+            funcGetDevicePath = (Type_GetDevicePath)dll.GetDelegateForFunction("GetDevicePath", typeof(Type_GetDevicePath));
+            funcGetDeviceID = (Type_GetDeviceID)dll.GetDelegateForFunction("GetDeviceID", typeof(Type_GetDeviceID));
+            funcGetDeviceType = (Type_GetDeviceType)dll.GetDelegateForFunction("GetDeviceType", typeof(Type_GetDeviceType));
+            funcGetDeviceTime = (Type_GetDeviceTime)dll.GetDelegateForFunction("GetDeviceTime", typeof(Type_GetDeviceTime));
+            funcSetDeviceTime = (Type_SetDeviceTime)dll.GetDelegateForFunction("SetDeviceTime", typeof(Type_SetDeviceTime));
+            funcSetDeviceTimeEx = (Type_SetDeviceTimeEx)dll.GetDelegateForFunction("SetDeviceTimeEx", typeof(Type_SetDeviceTimeEx));
+            funcGetVersionString = (Type_GetVersionString)dll.GetDelegateForFunction("GetVersionString", typeof(Type_GetVersionString));
+            funcGetRecordCapacity = (Type_GetRecordCapacity)dll.GetDelegateForFunction("GetRecordCapacity", typeof(Type_GetRecordCapacity));
+            funcGetCrashRecordCount = (Type_GetCrashRecordCount)dll.GetDelegateForFunction("GetCrashRecordCount", typeof(Type_GetCrashRecordCount));
+            funcGetCrashRecord = (Type_GetCrashRecord)dll.GetDelegateForFunction("GetCrashRecord", typeof(Type_GetCrashRecord));
+            funcClearCrashRecord = (Type_ClearCrashRecord)dll.GetDelegateForFunction("ClearCrashRecord", typeof(Type_ClearCrashRecord));
+            funcGetRecordCount = (Type_GetRecordCount)dll.GetDelegateForFunction("GetRecordCount", typeof(Type_GetRecordCount));
+            funcClearRecord = (Type_ClearRecord)dll.GetDelegateForFunction("ClearRecord", typeof(Type_ClearRecord));
 
             funcUpdateSoftware = (Type_UpdateSoftware)dll.GetDelegateForFunction("UpdateSoftware", typeof(Type_UpdateSoftware));
 
@@ -370,7 +384,7 @@ namespace GARSALIO.PatrolSDK
         public bool UpdateSoftware(string DevicePath, string SoftwareFilePath, PROGRESSCALLBACK CallbackFunc)
         {
             byte[] path = System.Text.Encoding.ASCII.GetBytes(DevicePath);
-            byte[] softwarefilepath = System.Text.Encoding.ASCII.GetBytes(SoftwareFilePath);
+            byte[] softwarefilepath = System.Text.Encoding.ASCII.GetBytes(SoftwareFilePath + "\0");
             return funcUpdateSoftware(path, softwarefilepath, CallbackFunc);
         }
 
@@ -705,7 +719,7 @@ namespace GARSALIO.PatrolSDK
                     {
                         try//pInfo地址偏移访问
                         {
-                            RECORDINFO info = (RECORDINFO)Marshal.PtrToStructure((IntPtr)(pInfo.ToInt32() + Marshal.SizeOf(typeof(RECORDINFO)) * i), typeof(RECORDINFO));
+                            RECORDINFO info = (RECORDINFO)Marshal.PtrToStructure(IntPtr.Add(pInfo, Marshal.SizeOf(typeof(RECORDINFO)) * i), typeof(RECORDINFO));
 
                             if ((info.isFingerCheck & 0x1) == 1)
                                 records[i].isFingerCheck = true;
@@ -769,7 +783,7 @@ namespace GARSALIO.PatrolSDK
                     records = new GPSRECORD[ReceiveCount];
                     for (int i = 0; i < ReceiveCount; i++)
                     {
-                        GPSRECORDINFO info = (GPSRECORDINFO)Marshal.PtrToStructure((IntPtr)(pInfo.ToInt32() + Marshal.SizeOf(typeof(GPSRECORDINFO)) * i), typeof(GPSRECORDINFO));
+                        GPSRECORDINFO info = (GPSRECORDINFO)Marshal.PtrToStructure(IntPtr.Add(pInfo, Marshal.SizeOf(typeof(GPSRECORDINFO)) * i), typeof(GPSRECORDINFO));
 
                         if ((info.isFingerCheck & 0x1) == 1)
                             records[i].isFingerCheck = true;
@@ -815,7 +829,7 @@ namespace GARSALIO.PatrolSDK
         public bool SetLineName(string DevicePath, ushort index, string LineName)
         {
             byte[] path = System.Text.Encoding.ASCII.GetBytes(DevicePath);
-            byte[] name = System.Text.Encoding.GetEncoding(936).GetBytes(LineName);
+            byte[] name = System.Text.Encoding.GetEncoding(936).GetBytes(LineName + "\0");
 
             return funcSetRouteName(path, index, name);
         }

@@ -35,7 +35,7 @@ namespace GARSALIO.PatrolSDK
         {
             uint FileLengh = 0;
             byte[] path = Encoding.ASCII.GetBytes(DevicePath);
-            byte[] fpath = Encoding.ASCII.GetBytes(FilePath);
+            byte[] fpath = Encoding.ASCII.GetBytes(FilePath + "\0");
             byte[] ShortNameOut = new byte[16];
             bool ret = funcGetDFileInfo(path, fpath, ShortNameOut, out FileLengh);
             FileLength = FileLengh;
@@ -72,7 +72,7 @@ namespace GARSALIO.PatrolSDK
         public bool DeleteDFile(string DevicePath, string FilePath)
         {
             byte[] path = Encoding.ASCII.GetBytes(DevicePath);
-            byte[] fpath = Encoding.ASCII.GetBytes(FilePath);
+            byte[] fpath = Encoding.ASCII.GetBytes(FilePath + "\0");
             return funcDeleteDFile(path, fpath);
         }
     }
