@@ -107,7 +107,7 @@ namespace PatrolCS.DAL
         #region //删除
         public bool Delete(string ListRouteExceptionID, int RouteID, int ArsCardID)
         {
-            string[] arrException = ListRouteExceptionID.Split(',');
+            string[] arrException = ListRouteExceptionID.Split(',').OrderBy(x => { int id; int.TryParse(x, out id); return id; }).ToArray();
 
             string strSql = "DELETE FROM spotexceptions WHERE RouteID = {0} AND SpotID = {1} AND RouteExceptionID = {2} ";
             string str = "";

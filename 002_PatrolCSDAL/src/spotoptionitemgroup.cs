@@ -302,7 +302,7 @@ namespace PatrolCS.DAL
         {
             int result = 1;
 
-            string strSql = string.Format("DELETE FROM spotoptionitemgroup WHERE CheckTableID = {0} AND RouteID = {1} AND RouteLogicItemID IN ({2}) ", AppItemID, RouteID, ToIdList(lstAppLogicID));
+            string strSql = string.Format("DELETE FROM spotoptionitemgroup WHERE CheckTableID = {0} AND RouteID = {1} AND SpotID = {3} AND RouteLogicItemID IN ({2}) ", AppItemID, RouteID, ToIdList(lstAppLogicID), ArsCardID);
             if (DbHelper.ExecuteSql(strSql) > 0)
                 result = 1;
             else
@@ -310,7 +310,7 @@ namespace PatrolCS.DAL
 
             if (result == 1)
             {
-                string[] arylgcid = lstAppLogicID.Split(',');
+                string[] arylgcid = ToIdList(lstAppLogicID).Split(',').OrderBy(x => int.Parse(x)).ToArray();
 
                 string str = string.Empty;
                 string str2 = string.Empty;
@@ -322,7 +322,7 @@ namespace PatrolCS.DAL
                     int logicID;
                     if (!int.TryParse(arylgcid[i], out logicID))
                         continue;
-                    int count = GetRecordCount(string.Format(" RouteID = {0} AND CheckTableID <> {1} AND RouteLogicItemID = {2} ", RouteID, AppItemID, logicID));
+                    int count = GetRecordCount(string.Format(" RouteID = {0} AND RouteLogicItemID = {2} ", RouteID, AppItemID, logicID));
                     if (count == 0)
                     {
                         str += string.Format("DELETE FROM routelogicitems WHERE RouteLogicItemID = {0} AND RouteID = {1}; ", logicID, RouteID);

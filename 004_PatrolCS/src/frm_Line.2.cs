@@ -17,7 +17,7 @@ namespace PatrolCS
         {
             try
             {
-                if (!PublicCS.IsHasPermission(this.FMenuName, "Delete_Item", tlBtn_Item_Delete.Text)) { return; }
+                if (!PublicCS.IsHasPermission(FMenuName, "Delete_Item", tlBtn_Item_Delete.Text)) { return; }
                 if (grd_Item_Info.Rows.Count == 0) { return; }
 
                 grd_Item_Info.EndEdit();
@@ -77,6 +77,7 @@ namespace PatrolCS
 
                 if (Isdel == 1)
                 {
+                    UpdateRouteMeterVersion(RouteID);
                     BindArsCardItem();
                     DataTable dt = grd_LineData.DataSource as DataTable;
                     dt.Rows[grd_LineData.SelectedRows[0].Index]["ItemNum"] = grd_Item_Info.Rows.Count.ToString();
@@ -97,7 +98,7 @@ namespace PatrolCS
         {
             try
             {
-                if (!PublicCS.IsHasPermission(this.FMenuName, "Move_Up_Item", tlBtn_Item_MoveUp.Text)) { return; }
+                if (!PublicCS.IsHasPermission(FMenuName, "Move_Up_Item", tlBtn_Item_MoveUp.Text)) { return; }
                 if (grd_Item_Info.Rows.Count == 0) { return; }
                 grd_Item_Info.EndEdit();
                 int Checked_Count = 0;
@@ -157,7 +158,7 @@ namespace PatrolCS
         {
             try
             {
-                if (!PublicCS.IsHasPermission(this.FMenuName, "Move_Down_Item", tlBtn_Item_MoveDown.Text)) { return; }
+                if (!PublicCS.IsHasPermission(FMenuName, "Move_Down_Item", tlBtn_Item_MoveDown.Text)) { return; }
                 if (grd_Item_Info.Rows.Count == 0) { return; }
                 grd_Item_Info.EndEdit();
                 int Checked_Count = 0;
@@ -384,7 +385,7 @@ namespace PatrolCS
         {
             try
             {
-                if (!PublicCS.IsHasPermission(this.FMenuName, "Add_Logical_Options", tlBtn_Logic_Add.Text)) { return; }
+                if (!PublicCS.IsHasPermission(FMenuName, "Add_Logical_Options", tlBtn_Logic_Add.Text)) { return; }
 
                 int nLevel = this.tv_Menu.SelectedNode.Level;
                 if (nLevel == 0)
@@ -429,7 +430,7 @@ namespace PatrolCS
         {
             try
             {
-                if (!PublicCS.IsHasPermission(this.FMenuName, "Delete_Logical_Options", tlBtn_Logic_Delete.Text)) { return; }
+                if (!PublicCS.IsHasPermission(FMenuName, "Delete_Logical_Options", tlBtn_Logic_Delete.Text)) { return; }
 
                 if (grd_Logic.Rows.Count == 0) { return; }
                 grd_Logic.EndEdit();
@@ -454,6 +455,7 @@ namespace PatrolCS
 
                 if (this.bllSpotoption.DeleteItemLogic(ItemID, RoutID, SpotID, strLogicIDs.TrimEnd(',')) == 1)
                 {
+                    UpdateRouteMeterVersion(RoutID);
                     GetLogicData();
                     PublicCS.MessageInfo(PublicCS.GetControlTxt("Common", "OpeSuccess"));
                 }
@@ -472,7 +474,7 @@ namespace PatrolCS
         {
             try
             {
-                if (!PublicCS.IsHasPermission(this.FMenuName, "Move_Up_Logical_Options", tlBtn_Logic_MoveUp.Text)) { return; }
+                if (!PublicCS.IsHasPermission(FMenuName, "Move_Up_Logical_Options", tlBtn_Logic_MoveUp.Text)) { return; }
                 if (grd_Logic.Rows.Count == 0) { return; }
                 grd_Logic.EndEdit();
                 int Checked_Count = 0;
@@ -532,7 +534,7 @@ namespace PatrolCS
         {
             try
             {
-                if (!PublicCS.IsHasPermission(this.FMenuName, "Move_Down_Logical_Options", tlBtn_Logic_MoveDown.Text)) { return; }
+                if (!PublicCS.IsHasPermission(FMenuName, "Move_Down_Logical_Options", tlBtn_Logic_MoveDown.Text)) { return; }
                 if (grd_Logic.Rows.Count == 0) { return; }
                 grd_Logic.EndEdit();
                 int Checked_Count = 0;
@@ -592,7 +594,7 @@ namespace PatrolCS
         {
             try
             {
-                if (!PublicCS.IsHasPermission(this.FMenuName, "SetDefault", tlBtn_Logic_Default.Text)) { return; }
+                if (!PublicCS.IsHasPermission(FMenuName, "SetDefault", tlBtn_Logic_Default.Text)) { return; }
 
                 if (grd_Logic.Rows.Count == 0 || grd_Item_Info.Rows.Count == 0) { return; }
 
@@ -605,6 +607,7 @@ namespace PatrolCS
                 String itemId = grd_Item_Info.SelectedRows[0].Cells[col_SpotOptionID.Name].Value.ToString();
                 if (bllArscardItem.SetDefaultLogic(int.Parse(itemId), int.Parse(logicId)))
                 {
+                    UpdateRouteMeterVersion(int.Parse(tv_Menu.SelectedNode.Tag.ToString()));
                     PublicCS.MessageInfo(PublicCS.GetControlTxt("Common", "OpeSuccess"));
                 }
                 else
@@ -629,7 +632,7 @@ namespace PatrolCS
             {
                 if (e.ColumnIndex == grd_numeric.Columns[col_numeric_operate.Name].Index)
                 {
-                    if (!PublicCS.IsHasPermission(this.FMenuName, "Edit_Number_Item", grd_numeric.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString())) { return; }
+                    if (!PublicCS.IsHasPermission(FMenuName, "Edit_Number_Item", grd_numeric.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString())) { return; }
                     String itemId = grd_Item_Info.SelectedRows[0].Cells[col_SpotOptionID.Name].Value.ToString();
                     String unitId = grd_Item_Info.SelectedRows[0].Cells[col_AppUnitID.Name].Value.ToString();
                     frm_ItemNumeric frm = new frm_ItemNumeric(int.Parse(itemId), int.Parse(unitId));
@@ -657,6 +660,7 @@ namespace PatrolCS
             grd_numeric.Rows[0].Cells[col_numeric_default.Name].Value = DefValue;
             grd_numeric.Rows[0].Cells[col_Numeric_UnitID.Name].Value = UnitID;
             grd_numeric.Rows[0].Cells[col_numeric_unit.Name].Value = UnitName;
+            UpdateRouteMeterVersion(int.Parse(tv_Menu.SelectedNode.Tag.ToString()));
         }
 
         #endregion
@@ -667,7 +671,7 @@ namespace PatrolCS
                 tv_Menu.ExpandAll();
             else
                 tv_Menu.CollapseAll();
-            PublicCS.WriteIniData("Route", "IsUnfold", ckb_Unfold.Checked.ToString(), this.OtherFilePath);
+            PublicCS.WriteIniData("Route", "IsUnfold", ckb_Unfold.Checked.ToString(), OtherFilePath);
         }
     }
 }

@@ -4,6 +4,24 @@ namespace PatrolCS
 {
     partial class frm_Line
     {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         #region 代码编辑器生成代码
         /// <summary>
         /// Required method for Designer support - do not modify
@@ -1662,5 +1680,142 @@ namespace PatrolCS
 
         }
         #endregion
+
+        private System.Windows.Forms.Panel pnl_Left;
+        private System.Windows.Forms.CheckBox ckb_Unfold;
+        private System.Windows.Forms.TreeView tv_Menu;
+        private System.Windows.Forms.ToolStrip tls_MenuOpe;
+        private System.Windows.Forms.ToolStripButton tlBtn_Menu_Add;
+        private System.Windows.Forms.ToolStripButton tlBtn_Menu_Edit;
+        private System.Windows.Forms.ToolStripButton tlBtn_Menu_Delete;
+        private System.Windows.Forms.Panel pnl_Main;
+        private System.Windows.Forms.Panel pnl_Main_Data;
+        private System.Windows.Forms.Label lbl_Empty;
+        private System.Windows.Forms.DataGridView grd_LineData;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn col_IsChecked;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_CardNo;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_SetID;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_Address;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn col_FingerVerify;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_ItemNum;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_ExceptionNum;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_id;
+        private PageControl pgControl;
+        private System.Windows.Forms.Panel pnl_Main_Top;
+        private System.Windows.Forms.Button btn_Search;
+        private System.Windows.Forms.ComboBox cmb_IsFingerVerify;
+        private System.Windows.Forms.TextBox txt_CardNo;
+        private System.Windows.Forms.TextBox txt_Address;
+        private System.Windows.Forms.Label lbl_FingerVerify;
+        private System.Windows.Forms.Label lbl_CardNo;
+        private System.Windows.Forms.Label lbl_Address;
+        private System.Windows.Forms.ToolStrip tls_Operate;
+        private System.Windows.Forms.ToolStripButton tlBtn_Add;
+        private System.Windows.Forms.ToolStripButton tlBtn_Delete;
+        private System.Windows.Forms.ToolStripButton tlBtn_MoveUp;
+        private System.Windows.Forms.ToolStripButton tlBtn_MoveDown;
+        private System.Windows.Forms.Panel pnl_Main_Other;
+        private System.Windows.Forms.Panel pnl_Item;
+        private System.Windows.Forms.Panel pnl_ItemInfo;
+        private System.Windows.Forms.DataGridView grd_Item_Info;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn col_Item_Check;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_ItemName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_ItemType;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_Item_Orders;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_ItemID;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_AppItemID;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_SpotOptionID;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_AppUnitID;
+        private System.Windows.Forms.ToolStrip tls_ItemInfo_Ope;
+        private System.Windows.Forms.ToolStripButton tlBtn_Item_Add;
+        private System.Windows.Forms.ToolStripButton tlBtn_Item_Delete;
+        private System.Windows.Forms.ToolStripButton tlBtn_Item_MoveUp;
+        private System.Windows.Forms.ToolStripButton tlBtn_Item_MoveDown;
+        private System.Windows.Forms.Panel pnl_Item_Other;
+        private System.Windows.Forms.DataGridView grd_numeric;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_numeric_max;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_numeric_min;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_numeric_default;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_numeric_unit;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_numeric_operate;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_Numeric_UnitID;
+        private System.Windows.Forms.Panel pnl_Item_Logic;
+        private System.Windows.Forms.DataGridView grd_Logic;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn col_Logic_Check;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_LogicName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_LogicID;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_AppLogicID;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_LogicOrders;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_LogicBindItemID;
+        private System.Windows.Forms.ToolStrip tls_LogicOpe;
+        private System.Windows.Forms.ToolStripButton tlBtn_Logic_Add;
+        private System.Windows.Forms.ToolStripButton tlBtn_Logic_Delete;
+        private System.Windows.Forms.ToolStripButton tlBtn_Logic_Default;
+        private System.Windows.Forms.ToolStripButton tlBtn_Logic_MoveUp;
+        private System.Windows.Forms.ToolStripButton tlBtn_Logic_MoveDown;
+        private System.Windows.Forms.Panel pnl_Event;
+        private System.Windows.Forms.Panel pnl_Main_AppEvent;
+        private System.Windows.Forms.DataGridView grd_AppEvent;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn col_IsCheck_AppEvent;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_AppEvent;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_RouteExceptionID;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_ExceptionID;
+        private System.Windows.Forms.ToolStrip tls_AppEvent;
+        private System.Windows.Forms.ToolStripButton tlBtn_AddAppEvent;
+        private System.Windows.Forms.ToolStripButton tlBtn_DelAppEvent;
+        private System.Windows.Forms.ToolStripButton tlBtn_SetEventInfo;
+        private System.Windows.Forms.Panel pnl_Main_Event;
+        private System.Windows.Forms.DataGridView grd_CardEvent;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn col_IsCheck_Event;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_Card_Orders;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_Card_ExceptionID;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_CardEvent;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_Card_RouteExceptionID;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_Card_ID;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_Card_RouteID;
+        private System.Windows.Forms.ToolStrip tls_CardEvent;
+        private System.Windows.Forms.ToolStripButton tlBtn_AddEvent;
+        private System.Windows.Forms.ToolStripButton tlBtn_DelEvent;
+        private System.Windows.Forms.ToolStripButton tlBtn_MoveUp_Event;
+        private System.Windows.Forms.ToolStripButton tlBtn_MoveDown_Event;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn dataGridViewCheckBoxColumn1;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn2;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn3;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn dataGridViewCheckBoxColumn2;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn4;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn5;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn6;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn dataGridViewCheckBoxColumn3;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn7;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn8;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn9;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn10;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn11;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn12;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn13;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn14;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn15;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn16;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn17;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn18;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn19;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn dataGridViewCheckBoxColumn4;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn20;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn21;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn22;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn23;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn24;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn dataGridViewCheckBoxColumn5;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn25;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn26;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn27;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn dataGridViewCheckBoxColumn6;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn28;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn29;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn30;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn31;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn32;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn33;
     }
 }

@@ -9,10 +9,8 @@ using PatrolCS.Model;
 using PatrolCS.BLL;
 using PatrolCS.Resource.Line;
 using System.Globalization;
-using PatrolCS.Resource.CodeManger;
 using PatrolDeviceSDK_V2;
 using System.IO.Ports;
-using PatrolCS.Properties;
 
 namespace PatrolCS
 {
@@ -23,10 +21,6 @@ namespace PatrolCS
     {
         #region 成员对象声明
 
-        /// <summary>
-        /// 菜单名字
-        /// </summary>
-        private static string FMenuName;
 
         #endregion
 
@@ -469,9 +463,19 @@ namespace PatrolCS
                 }
                 else
                 {
+                    UpdateRouteMeterVersion(int.Parse(tv_Menu.SelectedNode.Tag.ToString()));
+                }
+            }
+        }
+
+        /// <summary>
+        /// 线路点位信息变动后，提升该线路的设备版本号（巡检器据此提示重新下载线路）
+        /// </summary>
+        private void UpdateRouteMeterVersion(int RouteID)
+        {
                     BLL.DeviceRouteVersion _bllRouteVersion = new BLL.DeviceRouteVersion();
 
-                    string _RouteID = tv_Menu.SelectedNode.Tag.ToString();
+                    string _RouteID = RouteID.ToString();
                     int _CountRecord = _bllRouteVersion.GetRecordCount(string.Format(" RouteID = {0} ", _RouteID));
                     if (_CountRecord > 0)
                     {
@@ -480,8 +484,6 @@ namespace PatrolCS
                         if(!_bllRouteVersion.Update(_UpdateVersionSql))
                             PublicCS.MessageError(PublicCS.GetControlTxt("Common", "OpeFailure"));
                     }
-                }
-            }
         }
 
         #endregion
@@ -633,6 +635,7 @@ namespace PatrolCS
 
                 if (_result == 1)
                 {
+                    UpdateRouteMeterVersion(_RouteID);
                     grd_Logic.Refresh();
                     PublicCS.MessageInfo(PublicCS.GetControlTxt("Common", "OpeSuccess"));
                 }

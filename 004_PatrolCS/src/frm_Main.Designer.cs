@@ -24,15 +24,25 @@ namespace PatrolCS
         private void InitializeComponent()
         {
             this.mns_Main = new System.Windows.Forms.MenuStrip();
+            this.mnu_Line = new System.Windows.Forms.ToolStripMenuItem();
             this.mns_Main.SuspendLayout();
             this.SuspendLayout();
             // 
             // mns_Main
             // 
+            this.mns_Main.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnu_Line});
             this.mns_Main.Location = new System.Drawing.Point(0, 0);
             this.mns_Main.Name = "mns_Main";
             this.mns_Main.Size = new System.Drawing.Size(1024, 25);
             this.mns_Main.TabIndex = 0;
+            // 
+            // mnu_Line
+            // 
+            this.mnu_Line.Name = "mnu_Line";
+            this.mnu_Line.Size = new System.Drawing.Size(68, 21);
+            this.mnu_Line.Text = "线路管理";
+            this.mnu_Line.Click += new System.EventHandler(this.mnu_Line_Click);
             // 
             // frm_Main
             // 
@@ -53,5 +63,6 @@ namespace PatrolCS
         #endregion
 
         private System.Windows.Forms.MenuStrip mns_Main;
+        private System.Windows.Forms.ToolStripMenuItem mnu_Line;
     }
 }

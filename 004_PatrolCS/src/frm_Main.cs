@@ -12,5 +12,10 @@ namespace PatrolCS
         {
             InitializeComponent();
         }
+
+        private void mnu_Line_Click(object sender, EventArgs e)
+        {
+            new frm_Line().Show(this);
+        }
     }
 }

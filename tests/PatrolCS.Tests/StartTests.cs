@@ -28,15 +28,15 @@ namespace PatrolCS.Tests
             Sql("INSERT INTO operators (OperatorID, OperatorName, OperatorCate) VALUES (2, 'guard', 1);" +
                 "INSERT INTO menuinfo (ID, MenuName) VALUES (1, 'Line_Management');" +
                 "INSERT INTO menufunctioninfo (ID, ButtonID, MenuID) VALUES (1, 'Add_Event', 1);");
-            Run(() => Assert.True(PublicCS.IsHasPermission("Line_Management", "Add_Event", "添加")));
+            Assert.True(PublicCS.IsHasPermission("Line_Management", "Add_Event", "添加"));
 
             PublicCS.LoginUser = 2;
-            Run(() => Assert.False(PublicCS.IsHasPermission("Line_Management", "Add_Event", "添加")));
+            Assert.False(PublicCS.IsHasPermission("Line_Management", "Add_Event", "添加"));
             Assert.Equal(new[] { "您没有“添加”的操作权限" }, Messages);
-            Run(() => Assert.False(PublicCS.IsHasMenuPermission("Line_Management")));
+            Assert.False(PublicCS.IsHasMenuPermission("Line_Management"));
 
             Sql("INSERT INTO userfunctionauthority (ID, UserID, FuncID) VALUES (1, 2, 1); INSERT INTO usermenuauthority (ID, UserID, MenuID) VALUES (1, 2, 1);");
-            Run(() => Assert.True(PublicCS.IsHasPermission("Line_Management", "Add_Event", "添加") && PublicCS.IsHasMenuPermission("Line_Management")));
+            Assert.True(PublicCS.IsHasPermission("Line_Management", "Add_Event", "添加") && PublicCS.IsHasMenuPermission("Line_Management"));
             Assert.Equal(2, Messages.Count);
         }
 

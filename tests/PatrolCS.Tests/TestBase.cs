@@ -33,6 +33,7 @@ namespace PatrolCS.Tests
             DbHelper.DbPath = Path.Combine(Dir, "PatrolCS.db");
             PublicCS.SysFilePath = Path.Combine(Dir, "sys.ini");
             Environment.SetEnvironmentVariable("PATROL_DEVICE_DIR", Path.Combine(Dir, "device"));
+            AnswerDialogs();
             if (createDatabase)
             {
                 DbHelper.ExecuteSql(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PatrolCS.sql")));
@@ -65,10 +66,12 @@ namespace PatrolCS.Tests
         protected static string Scalar(string sql) { object o = DbHelper.GetSingle(sql); return o == null ? null : o.ToString(); }
         protected static int Count(string sql) { return int.Parse(Scalar(sql)); }
 
-        /// <summary>Runs act while a timer answers message boxes and dialogs.</summary>
-        protected void Run(Action act)
+        private Timer timer;
+
+        /// <summary>While the test runs, a timer answers message boxes and dialogs that a modal loop shows.</summary>
+        private void AnswerDialogs()
         {
-            Timer timer = new Timer { Interval = 50 };
+            timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
@@ -80,19 +83,17 @@ namespace PatrolCS.Tests
                     {
                         Messages.Add((string)text.GetValue(f));
                         Button[] buttons = f.Controls.OfType<Button>().ToArray();
-                        DialogResult answer = buttons.Length == 1 ? DialogResult.OK : Answers.Count > 0 ? Answers.Dequeue() : DialogResult.Yes;
-                        f.DialogResult = answer;
+                        f.DialogResult = buttons.Length == 1 ? DialogResult.OK : Answers.Count > 0 ? Answers.Dequeue() : DialogResult.Yes;
                     }
                     else if (OnDialog != null)
                     {
-                        OnDialog(f);
+                        Action<Form> handler = OnDialog;
+                        f.BeginInvoke((Action)(() => handler(f)));
                     }
                     else f.Close();
                 }
             };
             timer.Start();
-            try { act(); }
-            finally { timer.Stop(); timer.Dispose(); }
         }
 
         /// <summary>A private field of a form (its controls).</summary>
@@ -109,7 +110,9 @@ namespace PatrolCS.Tests
 
         public virtual void Dispose()
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+            foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList()) f.Dispose();
+            timer.Stop();
+            timer.Dispose();
             try { Directory.Delete(Dir, true); } catch (IOException) { }
         }
     }

@@ -12,6 +12,7 @@ namespace PatrolCS.Common
         {
             try
             {
+                nodeOpe = new Form();
                 nodeOpe.Width = 430;
                 nodeOpe.Height = 262;
                 nodeOpe.ShowIcon = false;
@@ -72,6 +73,19 @@ namespace PatrolCS.Common
                     tcb_ParentData.Nodes.Add(trMain);
                     BindBaseChildData(trMain, dt, "");
                 }
+                //新增时上级为选择的线路；修改时显示原名称和上级，且不能选择自身及下级
+                if (SelectedNode != null)
+                {
+                    TreeNode trSelected = FindNode(tcb_ParentData.Nodes, SelectedNode.Tag.ToString());
+                    if (OpeType == 2 && trSelected != null)
+                    {
+                        txt_RouteName.Text = SelectedNode.Text;
+                        tcb_ParentData.SelectedNode = trSelected.Parent;
+                        trSelected.Remove();
+                    }
+                    else
+                        tcb_ParentData.SelectedNode = trSelected;
+                }
                 tcb_ParentData.AfterExpand += new TreeViewEventHandler(tcbDataType_AfterExpand);
                 tcb_ParentData.AfterCollapse += new TreeViewEventHandler(tcbDataType_AfterCollapse);
 
@@ -94,6 +108,54 @@ namespace PatrolCS.Common
             Button btn = sender as Button;
 
             int OpeType = int.Parse(btn.Tag.ToString());
+            if (RouteName.Trim() == "")
+            {
+                PublicCS.MessageError(PublicCS.GetControlTxt("Route", "RouteNameNotEmpty"));
+                return;
+            }
+            TreeNode trParent = nodeOpe.Controls.OfType<TreeComboBox>().First().SelectedNode;
+            if (trParent == null)
+            {
+                PublicCS.MessageError(PublicCS.GetControlTxt("Route", "SelectParentRoute"));
+                return;
+            }
+            route bll = new route();
+            PatrolCS.Model.route model = new PatrolCS.Model.route();
+            model.RouteName = RouteName.Trim();
+            model.ParentID = int.Parse(trParent.Tag.ToString());
+            bool IsSuccess;
+            if (OpeType == 1)
+            {
+                model.RouteID = bll.GetMaxID();
+                IsSuccess = bll.Add(model);
+            }
+            else
+            {
+                model.RouteID = int.Parse(SelectedNode.Tag.ToString());
+                IsSuccess = bll.Update(model);
+            }
+            if (!IsSuccess)
+            {
+                PublicCS.MessageError(PublicCS.GetControlTxt("Common", "SaveFailure"));
+                return;
+            }
+            SelectedNode = new TreeNode(model.RouteName);
+            SelectedNode.Tag = model.RouteID.ToString();
+            nodeOpe.DialogResult = DialogResult.OK;
+        }
+
+        /// <summary>
+        /// 按线路ID查找节点
+        /// </summary>
+        private static TreeNode FindNode(TreeNodeCollection nodes, string RouteID)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                if (node.Tag.ToString() == RouteID) return node;
+                TreeNode child = FindNode(node.Nodes, RouteID);
+                if (child != null) return child;
+            }
+            return null;
         }
 
         private static void btn_RouteCancel_Click(object sender, EventArgs e)

@@ -1,0 +1,58 @@
+using System.Drawing;
+using System.Windows.Forms;
+using System.Windows.Forms.VisualStyles;
+
+namespace PatrolCS.Common
+{
+    /// <summary>
+    /// 带全选复选框的列头：点击复选框时把表格每行第0列设为"1"或"0"
+    /// </summary>
+    public class DataGridviewCheckboxHeaderCell : DataGridViewColumnHeaderCell
+    {
+        /// <summary>
+        /// 所属表格
+        /// </summary>
+        public DataGridView dataGrid;
+        /// <summary>
+        /// 点击复选框事件
+        /// </summary>
+        public event CheckBoxClickedHandler OnCheckBoxClicked;
+
+        private bool isChecked = false;
+        private Rectangle checkBoxBounds;
+
+        protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex, DataGridViewElementStates dataGridViewElementState,
+            object value, object formattedValue, string errorText, DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
+        {
+            base.Paint(graphics, clipBounds, cellBounds, rowIndex, dataGridViewElementState, value, formattedValue, errorText, cellStyle, advancedBorderStyle, paintParts);
+            checkBoxBounds = new Rectangle(cellBounds.X + (cellBounds.Width - 13) / 2, cellBounds.Y + (cellBounds.Height - 13) / 2, 13, 13);
+            CheckBoxRenderer.DrawCheckBox(graphics, checkBoxBounds.Location, isChecked ? CheckBoxState.CheckedNormal : CheckBoxState.UncheckedNormal);
+        }
+
+        protected override void OnMouseClick(DataGridViewCellMouseEventArgs e)
+        {
+            Rectangle cell = DataGridView.GetCellDisplayRectangle(ColumnIndex, -1, false);
+            if (checkBoxBounds.Contains(new Point(cell.X + e.X, cell.Y + e.Y)))
+            {
+                isChecked = !isChecked;
+                if (OnCheckBoxClicked != null)
+                    OnCheckBoxClicked(isChecked);
+                DataGridView.InvalidateCell(this);
+            }
+            base.OnMouseClick(e);
+        }
+
+        /// <summary>
+        /// 全选或全不选
+        /// </summary>
+        public void cbHeader_OnCheckBoxClicked(bool state)
+        {
+            dataGrid.EndEdit();
+            foreach (DataGridViewRow row in dataGrid.Rows)
+            {
+                row.Cells[0].Value = state ? "1" : "0";
+            }
+            dataGrid.RefreshEdit();
+        }
+    }
+}
