@@ -233,7 +233,7 @@ namespace PatrolCS
 
         private void grd_Item_Info_SelectionChanged(object sender, EventArgs e)
         {
-            if (grd_Item_Info.Rows.Count > 0)
+            if (grd_Item_Info.SelectedRows.Count > 0)
             {
 
                 if (grd_Item_Info.SelectedRows[0].Cells[col_ItemType.Name].Value.ToString() == "0")

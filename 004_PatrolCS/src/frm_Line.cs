@@ -606,6 +606,7 @@ namespace PatrolCS
                         _drNew["LogicName"] = lstLogic[i].LogicName;
                         _drNew["RouteLogicItemID"] = _tmpRouteLogicItemID;
                         _drNew["Orders"] = _tmpOrder;
+                        _drNew["SpotOptionItemGroupID"] = _spotoptionitemgroupID;
 
                         (grd_Logic.DataSource as DataTable).Rows.Add(_drNew);
                         _spotoptionitemgroupID += 1;
