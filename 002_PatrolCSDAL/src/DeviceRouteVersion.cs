@@ -46,6 +46,13 @@ namespace PatrolCS.DAL
         }
 		#region  BasicMethod
 		/// <summary>
+		/// 删除某设备的线路版本记录
+		/// </summary>
+		public bool DeleteByMeterID(string MeterID)
+		{
+			return DbHelper.ExecuteSql("DELETE FROM DeviceRouteVersion WHERE MeterID = @MeterID", new SQLiteParameter("@MeterID", MeterID)) > 0;
+		}
+		/// <summary>
 		/// 增加一条数据
 		/// </summary>
 		public bool Add(PatrolCS.Model.DeviceRouteVersion model)

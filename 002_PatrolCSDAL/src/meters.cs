@@ -409,6 +409,15 @@ namespace PatrolCS.DAL
       
 
 
+         /// <summary>
+         /// 获得某设备的线路信息（设备编号 = 机型编号 + 设备号）
+         /// </summary>
+         public DataSet GetMeterRouteInfoByMeterID(string MeterID)
+         {
+             string strSql = "SELECT M.ID AS MeterTableID, M.DeviceRealID, R.RouteName, R.RouteID, M.MeterID FROM meters AS M INNER JOIN route AS R ON M.RouteID = R.RouteID WHERE M.MeterID = @MeterID";
+             return DBUtility.DbHelper.Query(strSql, new SQLiteParameter("@MeterID", MeterID));
+         }
+
         /// <returns>
         /// 根据线路获得设备列表
         /// </returns>

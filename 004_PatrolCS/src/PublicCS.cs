@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
+using ClosedXML.Excel;
 using System.Windows.Forms;
 using PatrolCS.Common;
 
@@ -184,6 +186,46 @@ namespace PatrolCS
         {
             bool value;
             return bool.TryParse(ReadIni(Section, Key, "", SysFilePath), out value) && value;
+        }
+
+        #endregion
+
+        #region 导出Excel
+
+        /// <summary>
+        /// 把表格中显示的列导出为Excel文件（用户选择保存位置）
+        /// </summary>
+        /// <param name="FileName">默认文件名</param>
+        /// <param name="Grid">表格</param>
+        /// <param name="ExportType">导出类型（工作表名称）：14 巡更棒巡检记录，15 巡检记录，16 异常记录</param>
+        public static void ExportExcel(string FileName, DataGridView Grid, int ExportType)
+        {
+            using (SaveFileDialog dlg = new SaveFileDialog())
+            {
+                dlg.FileName = FileName + ".xlsx";
+                dlg.Filter = "Excel|*.xlsx";
+                if (dlg.ShowDialog() != DialogResult.OK) return;
+                try
+                {
+                    List<DataGridViewColumn> columns = Grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).ToList();
+                    using (XLWorkbook workbook = new XLWorkbook())
+                    {
+                        IXLWorksheet sheet = workbook.Worksheets.Add(GetControlTxt("ExportExcel", ExportType.ToString()));
+                        for (int i = 0; i < columns.Count; i++)
+                        {
+                            sheet.Cell(1, i + 1).Value = columns[i].HeaderText;
+                            for (int j = 0; j < Grid.Rows.Count; j++)
+                                sheet.Cell(j + 2, i + 1).Value = Convert.ToString(Grid.Rows[j].Cells[columns[i].Index].FormattedValue);
+                        }
+                        workbook.SaveAs(dlg.FileName);
+                    }
+                    MessageInfo(GetControlTxt("Common", "OpeSuccess"));
+                }
+                catch (Exception)
+                {
+                    MessageError(GetControlTxt("Common", "OpeFailure"));
+                }
+            }
         }
 
         #endregion

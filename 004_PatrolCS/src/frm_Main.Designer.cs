@@ -25,13 +25,15 @@ namespace PatrolCS
         {
             this.mns_Main = new System.Windows.Forms.MenuStrip();
             this.mnu_Line = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnu_DataCom = new System.Windows.Forms.ToolStripMenuItem();
             this.mns_Main.SuspendLayout();
             this.SuspendLayout();
             // 
             // mns_Main
             // 
             this.mns_Main.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.mnu_Line});
+            this.mnu_Line,
+            this.mnu_DataCom});
             this.mns_Main.Location = new System.Drawing.Point(0, 0);
             this.mns_Main.Name = "mns_Main";
             this.mns_Main.Size = new System.Drawing.Size(1024, 25);
@@ -43,6 +45,13 @@ namespace PatrolCS
             this.mnu_Line.Size = new System.Drawing.Size(68, 21);
             this.mnu_Line.Text = "线路管理";
             this.mnu_Line.Click += new System.EventHandler(this.mnu_Line_Click);
+            // 
+            // mnu_DataCom
+            // 
+            this.mnu_DataCom.Name = "mnu_DataCom";
+            this.mnu_DataCom.Size = new System.Drawing.Size(68, 21);
+            this.mnu_DataCom.Text = "数据通讯";
+            this.mnu_DataCom.Click += new System.EventHandler(this.mnu_DataCom_Click);
             // 
             // frm_Main
             // 
@@ -64,5 +73,6 @@ namespace PatrolCS
 
         private System.Windows.Forms.MenuStrip mns_Main;
         private System.Windows.Forms.ToolStripMenuItem mnu_Line;
+        private System.Windows.Forms.ToolStripMenuItem mnu_DataCom;
     }
 }

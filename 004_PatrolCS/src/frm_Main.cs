@@ -17,5 +17,10 @@ namespace PatrolCS
         {
             new frm_Line().Show(this);
         }
+
+        private void mnu_DataCom_Click(object sender, EventArgs e)
+        {
+            new DataCom.FrmDataCom().Show(this);
+        }
     }
 }

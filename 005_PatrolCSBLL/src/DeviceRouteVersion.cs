@@ -22,6 +22,10 @@ namespace PatrolCS.BLL
         {
             return dal.Update(sql);
         }
+        public bool DeleteByMeterID(string MeterID)
+        {
+            return dal.DeleteByMeterID(MeterID);
+        }
         public int GetRecordCount(string strWhere)
         {
             return dal.GetRecordCount(strWhere);

@@ -34,6 +34,9 @@ namespace PatrolCS.Tests
             PublicCS.SysFilePath = Path.Combine(Dir, "sys.ini");
             Environment.SetEnvironmentVariable("PATROL_DEVICE_DIR", Path.Combine(Dir, "device"));
             AnswerDialogs();
+            Common.StatciDatacomHelper.DevicePath = Common.StatciDatacomHelper.DeviceNo = Common.StatciDatacomHelper.DeviceTypeNo = "";
+            Common.StatciDatacomHelper.DeviceRouteID = Common.StatciDatacomHelper.DeviceRouteName = "";
+            File.Delete(AppDomain.CurrentDomain.BaseDirectory + "sys.ini");
             if (createDatabase)
             {
                 DbHelper.ExecuteSql(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PatrolCS.sql")));

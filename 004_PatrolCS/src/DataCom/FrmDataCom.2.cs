@@ -654,7 +654,7 @@ namespace PatrolCS.DataCom
             finally
             {
                 IsStopRefreshDeviceInfo = false;
-                EventInitControlState(false);
+                EventInitControlState(true);
             }
         }
 

@@ -63,10 +63,14 @@ namespace PatrolCS.DataCom
 				dtItemRecord.Columns.Add("IsAuthorization");
 				dtItemRecord.Columns.Add("ItemData");
 				dtItemRecord.Columns.Add("MeterID");
+				dtItemRecord.Columns.Add("ExceptionID");
+				dtItemRecord.Columns.Add("EventName");
 				List<ItemDeviceHelper.ITEMRECORD> lstItem = new List<ItemDeviceHelper.ITEMRECORD>();
+				List<ushort[]> lstEvents = new List<ushort[]>();
+				DataTable dtRouteEvents = new PatrolCS.BLL.routeexceptions().GetRouteList(routeId).Tables[0];
 				uint startId = 0u;
 				uint recordNum = 0u;
-				while (lstItem.Count < 80000)
+				while (this.MeterType == 3 && lstItem.Count < 80000)
 				{
 					ItemDeviceHelper.ITEMRECORD[] records;
 					if (!this.itemDeviceHelper.GetItemAndGPSRecord(StatciDatacomHelper.DevicePath, startId, out records, out recordNum))
@@ -87,6 +91,10 @@ namespace PatrolCS.DataCom
 							this.pgbar.Value++;
 						}));
 					}
+				}
+				if (this.MeterType != 3)
+				{
+					lstItem = this.ReadEventRecords(lstEvents);
 				}
 				if (lstItem.Count > 0)
 				{
@@ -152,6 +160,7 @@ namespace PatrolCS.DataCom
 						dataRow["PatrolTime"] = lstItem[i].time.ToString("yyyy-MM-dd HH:mm:ss");
 						dataRow["IsAuthorization"] = (lstItem[i].Authorization ? 0 : 1);
 						dataRow["MeterID"] = this.lblDeviceNo.Text.Trim();
+						this.SetRecordEvents(dataRow, (i < lstEvents.Count) ? lstEvents[i] : null, dtRouteEvents);
 						if (lstItem[i].isFingerCheck)
 						{
 							int fingerIndex = (int)lstItem[i].IDOfInspector;
@@ -303,8 +312,8 @@ namespace PatrolCS.DataCom
 							saveRouteId,
 							isAgent,
 							StatciDatacomHelper.DeviceTypeNo + StatciDatacomHelper.DeviceNo,
-							"",
-							"",
+							recordRow["ExceptionID"].ToString(),
+							recordRow["EventName"].ToString().Replace("'", "''"),
 							maxBatchNo
 						}));
 						string[] itemDataParts = recordRow["ItemData"].ToString().Split(new char[]
