@@ -10,8 +10,8 @@ using Xunit;
 
 namespace PatrolCS.Tests
 {
-    /// <summary>Reader communication (FrmDataCom), opened from the main window's menu, against the stand-in reader.</summary>
-    public class DataComTests : LineTests
+    /// <summary>Helpers for the DataComTests tests.</summary>
+    public abstract class DataComTestsBase : LineTestsBase
     {
         protected FrmDataCom com;
 
@@ -44,7 +44,11 @@ namespace PatrolCS.Tests
             StatciDatacomHelper.DevicePath = "";
             Detect();
         }
+    }
 
+    /// <summary>Reader communication (FrmDataCom), opened from the main window's menu, against the stand-in reader.</summary>
+    public class DataComTests : DataComTestsBase
+    {
         [Fact]
         public void Detect_NoReaderRefuses_ThenReaderKnownAddedAndShown()
         {

@@ -12,7 +12,7 @@ namespace PatrolCS.Tests
             Sql("INSERT INTO routeexceptions (RouteExceptionID, RouteID, ExceptionID) VALUES (0, 2, 10), (1, 2, 11), (2, 2, 12), (3, 2, 13), (4, 2, 14), (5, 2, 15);" +
                 "INSERT INTO spotexceptions (RouteID, SpotID, RouteExceptionID, Orders) VALUES (2, 1, 0, 1), (2, 1, 1, 2), (2, 1, 2, 3), (2, 1, 3, 4), (2, 1, 4, 5), (2, 1, 5, 6), (2, 7, 3, 1);");
             Assert.True(new BLL.spotexceptions().Delete("2,4,1", 2, 1));
-            Assert.Equal("0:10,1:13,2:15", string.Join(",", DBUtility.DbHelper.Query("SELECT RouteExceptionID || ':' || ExceptionID FROM routeexceptions ORDER BY RouteExceptionID").Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => r[0])));
+            Assert.Equal("0:10,1:13,2:15", string.Join(",", DbHelperList("SELECT RouteExceptionID || ':' || ExceptionID FROM routeexceptions ORDER BY RouteExceptionID")));
             Assert.Equal("1", Scalar("SELECT RouteExceptionID FROM spotexceptions WHERE SpotID = 7"));
         }
 

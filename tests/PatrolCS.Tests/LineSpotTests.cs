@@ -7,7 +7,7 @@ using Xunit;
 namespace PatrolCS.Tests
 {
     /// <summary>frm_Line, part 2: events, check items, options and numeric limits of a spot.</summary>
-    public class LineSpotTests : LineTests
+    public class LineSpotTests : LineTestsBase
     {
         private void Catalogue()
         {

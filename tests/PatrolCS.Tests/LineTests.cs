@@ -10,8 +10,8 @@ using Xunit;
 
 namespace PatrolCS.Tests
 {
-    /// <summary>Route management (frm_Line), opened from the main window's menu.</summary>
-    public class LineTests : TestBase
+    /// <summary>Helpers for the LineTests tests.</summary>
+    public abstract class LineTestsBase : TestBase
     {
         protected frm_Line line;
 
@@ -38,7 +38,7 @@ namespace PatrolCS.Tests
             TreeView tv = Ctl<TreeView>("tv_Menu");
             tv.SelectedNode = Find(tv.Nodes, routeId);
         }
-        private static TreeNode Find(TreeNodeCollection nodes, string tag)
+        protected static TreeNode Find(TreeNodeCollection nodes, string tag)
         {
             foreach (TreeNode n in nodes)
             {
@@ -55,7 +55,11 @@ namespace PatrolCS.Tests
                 "INSERT INTO cards (ID, CardID, CardName) VALUES (1, '0000A001', '大门'), (2, '0000A002', '泵房'), (3, '0000A003', '配电室'), (4, '0000A004', '仓库');" +
                 "INSERT INTO routesetting (SetID, RouteID, LocusID, Orders) VALUES (1, 2, 1, 1), (2, 2, 2, 2), (3, 4, 3, 1);");
         }
+    }
 
+    /// <summary>Route management (frm_Line), opened from the main window's menu.</summary>
+    public class LineTests : LineTestsBase
+    {
         [Fact]
         public void RouteTree_BindsRestoresUnfoldAndShowsTheChosenRoutesSpots()
         {
@@ -218,11 +222,6 @@ namespace PatrolCS.Tests
             Assert.Equal(new[] { "0000A002", "0000A005", "0000A003" }, Grid("grd_LineData").Rows.Cast<DataRow>().Select(r => r["CardID"].ToString()));
             Assert.Equal(0, Count("SELECT COUNT(1) FROM spotexceptions WHERE SpotID = 1") + Count("SELECT COUNT(1) FROM checkitemforspot") + Count("SELECT COUNT(1) FROM spotoptionitemgroup"));
             Assert.Equal(1, Count("SELECT COUNT(1) FROM spotexceptions WHERE SpotID = 2"));
-        }
-
-        protected static string[] DbHelperList(string sql)
-        {
-            return DBUtility.DbHelper.Query(sql).Tables[0].Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray();
         }
 
         [Fact]

@@ -26,6 +26,8 @@ namespace PatrolCS.Tests
         /// <summary>Handles a modal dialog that is not a message box; it must close the dialog.</summary>
         protected Action<Form> OnDialog;
         private readonly HashSet<Form> handled = new HashSet<Form>();
+        /// <summary>The first failure inside a dialog handler; the test fails with it.</summary>
+        private Exception dialogError;
 
         protected TestBase(bool createDatabase = true)
         {
@@ -68,6 +70,7 @@ namespace PatrolCS.Tests
         protected static void Sql(string sql) { DbHelper.ExecuteSql(sql); }
         protected static string Scalar(string sql) { object o = DbHelper.GetSingle(sql); return o == null ? null : o.ToString(); }
         protected static int Count(string sql) { return int.Parse(Scalar(sql)); }
+        protected static string[] DbHelperList(string sql) { return DbHelper.Query(sql).Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => r[0].ToString()).ToArray(); }
 
         private Timer timer;
 
@@ -91,7 +94,11 @@ namespace PatrolCS.Tests
                     else if (OnDialog != null)
                     {
                         Action<Form> handler = OnDialog;
-                        f.BeginInvoke((Action)(() => handler(f)));
+                        f.BeginInvoke((Action)(() =>
+                        {
+                            try { handler(f); }
+                            catch (Exception ex) { dialogError = dialogError ?? ex; f.Close(); }
+                        }));
                     }
                     else f.Close();
                 }
@@ -116,6 +123,7 @@ namespace PatrolCS.Tests
             foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList()) f.Dispose();
             timer.Stop();
             timer.Dispose();
+            if (dialogError != null) throw new Exception("dialog handler failed", dialogError);
             try { Directory.Delete(Dir, true); } catch (IOException) { }
         }
     }
