@@ -26,6 +26,7 @@ namespace PatrolCS
             this.mns_Main = new System.Windows.Forms.MenuStrip();
             this.mnu_Line = new System.Windows.Forms.ToolStripMenuItem();
             this.mnu_DataCom = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnu_AddPlan = new System.Windows.Forms.ToolStripMenuItem();
             this.mns_Main.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -33,7 +34,8 @@ namespace PatrolCS
             // 
             this.mns_Main.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mnu_Line,
-            this.mnu_DataCom});
+            this.mnu_DataCom,
+            this.mnu_AddPlan});
             this.mns_Main.Location = new System.Drawing.Point(0, 0);
             this.mns_Main.Name = "mns_Main";
             this.mns_Main.Size = new System.Drawing.Size(1024, 25);
@@ -52,6 +54,13 @@ namespace PatrolCS
             this.mnu_DataCom.Size = new System.Drawing.Size(68, 21);
             this.mnu_DataCom.Text = "数据通讯";
             this.mnu_DataCom.Click += new System.EventHandler(this.mnu_DataCom_Click);
+            // 
+            // mnu_AddPlan
+            // 
+            this.mnu_AddPlan.Name = "mnu_AddPlan";
+            this.mnu_AddPlan.Size = new System.Drawing.Size(68, 21);
+            this.mnu_AddPlan.Text = "添加计划";
+            this.mnu_AddPlan.Click += new System.EventHandler(this.mnu_AddPlan_Click);
             // 
             // frm_Main
             // 
@@ -74,5 +83,6 @@ namespace PatrolCS
         private System.Windows.Forms.MenuStrip mns_Main;
         private System.Windows.Forms.ToolStripMenuItem mnu_Line;
         private System.Windows.Forms.ToolStripMenuItem mnu_DataCom;
+        private System.Windows.Forms.ToolStripMenuItem mnu_AddPlan;
     }
 }

@@ -22,5 +22,19 @@ namespace PatrolCS
         {
             new DataCom.FrmDataCom().Show(this);
         }
+
+        /// <summary>
+        /// 选择线路后为其添加计划
+        /// </summary>
+        private void mnu_AddPlan_Click(object sender, EventArgs e)
+        {
+            TreeNode trRoute = null;
+            using (DataCom.FrmSelectRoute frmRoute = new DataCom.FrmSelectRoute())
+            {
+                frmRoute.eventSelectRoute += trNode => trRoute = trNode;
+                if (frmRoute.ShowDialog(this) != DialogResult.OK) return;
+            }
+            new frm_PlanOpeT(int.Parse(trRoute.Tag.ToString())).Show(this);
+        }
     }
 }

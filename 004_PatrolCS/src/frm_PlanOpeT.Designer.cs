@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using PatrolSDK;
+using PatrolDeviceSDK_V2;
 using PatrolCS.BLL;
 using PatrolCS.Model;
 
