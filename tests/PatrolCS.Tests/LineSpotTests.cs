@@ -18,20 +18,6 @@ namespace PatrolCS.Tests
                 "INSERT INTO unittable (UnitID, UnitName) VALUES (1, '℃'), (2, 'MPa');");
         }
 
-        /// <summary>Answers the next selection dialog by ticking the rows whose name is given.</summary>
-        private void Choose(params string[] names)
-        {
-            OnDialog = f =>
-            {
-                OnDialog = null;
-                DataTable dt = (DataTable)f.Controls.OfType<DataGridView>().Single().DataSource;
-                foreach (DataRow r in dt.Rows)
-                    if (names.Contains(r[1].ToString()) || names.Contains(r[2].ToString())) r[0] = "1";
-                f.Controls.OfType<Button>().First(b => b.Text == "确定").PerformClick();
-                if (f.Visible) f.Close();
-            };
-        }
-
         private string[] Names(string grid, string column)
         {
             return Grid(grid).Rows.Cast<DataRow>().Select(r => r[column].ToString()).ToArray();

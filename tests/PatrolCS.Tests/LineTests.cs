@@ -30,6 +30,20 @@ namespace PatrolCS.Tests
             for (int i = 0; i < 5; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
         }
 
+        /// <summary>Answers the next selection dialog by ticking the rows whose name is given.</summary>
+        protected void Choose(params string[] names)
+        {
+            OnDialog = f =>
+            {
+                OnDialog = null;
+                DataTable dt = (DataTable)f.Controls.OfType<DataGridView>().Single().DataSource;
+                foreach (DataRow r in dt.Rows)
+                    if (names.Contains(r[1].ToString()) || names.Contains(r[2].ToString())) r[0] = "1";
+                f.Controls.OfType<Button>().First(b => b.Text == "确定").PerformClick();
+                if (f.Visible) f.Close();
+            };
+        }
+
         protected T Ctl<T>(string name) { return Field<T>(line, name); }
         protected void Click(string button) { Ctl<ToolStripItem>(button).PerformClick(); }
         protected DataTable Grid(string grid) { return (DataTable)Ctl<DataGridView>(grid).DataSource; }

@@ -47,13 +47,7 @@ namespace PatrolCS.Tests
 
         private void AddPersons(params string[] names)
         {
-            OnDialog = f =>
-            {
-                OnDialog = null;
-                DataTable dt = (DataTable)f.Controls.OfType<DataGridView>().Single().DataSource;
-                foreach (DataRow r in dt.Rows) if (names.Contains(r["Name"].ToString())) r[0] = "1";
-                f.Controls.OfType<Button>().First(b => b.Text == "确定").PerformClick();
-            };
+            Choose(names);
             PlanClick("btn_AddTeamUser");
         }
 
