@@ -61,7 +61,7 @@ namespace PatrolCS.Tests
             Call(plan, "txt_LateErrorTime_Leave", null, EventArgs.Empty);
             Assert.Equal("误点误差必须大于允许误差", Messages.Last());
             Assert.Equal(6, P<NumericUpDown>("txt_LateErrorTime").Value);
-            Assert.Equal("允许误差5分钟，误点误差6分钟（误点误差须大于允许误差）", P<Label>("lbl_TsInfo").Text);
+            Assert.Equal("允许误差5分钟，误点误差6分钟", P<Label>("lbl_TsInfo").Text);
             PlanClick("btn_SavePlanT");
             Assert.Equal("计划名称不能为空", Messages.Last());
         }
