@@ -1585,7 +1585,7 @@ namespace PatrolCS
             this.btn_AddTeamUser.Location = new System.Drawing.Point(337, 1);
             this.btn_AddTeamUser.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
             this.btn_AddTeamUser.Name = "btn_AddTeamUser";
-            this.btn_AddTeamUser.Size = new System.Drawing.Size(64, 23);
+            this.btn_AddTeamUser.Size = new System.Drawing.Size(64, 25);
             this.btn_AddTeamUser.TabIndex = 10;
             this.btn_AddTeamUser.Text = "添加人员";
             this.btn_AddTeamUser.UseVisualStyleBackColor = false;
@@ -1971,7 +1971,7 @@ namespace PatrolCS
             // frm_PlanOpeT
             //
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.SystemColors.GradientInactiveCaption;
             this.ClientSize = new System.Drawing.Size(992, 682);
             this.Controls.Add(this.pnl_Main);
