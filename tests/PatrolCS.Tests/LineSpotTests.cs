@@ -25,8 +25,9 @@ namespace PatrolCS.Tests
 
         private void Tick(string grid, params int[] rows)
         {
-            DataTable dt = Grid(grid);
-            for (int i = 0; i < dt.Rows.Count; i++) dt.Rows[i][0] = rows.Contains(i) ? "1" : "0";
+            DataGridView grd = Ctl<DataGridView>(grid);
+            for (int i = 0; i < grd.Rows.Count; i++)
+                if ((Convert.ToString(grd.Rows[i].Cells[0].Value) == "1") != rows.Contains(i)) ClickCell(grd, i);
         }
 
         [Fact]

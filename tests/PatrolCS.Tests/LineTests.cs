@@ -36,12 +36,20 @@ namespace PatrolCS.Tests
             OnDialog = f =>
             {
                 OnDialog = null;
-                DataTable dt = (DataTable)f.Controls.OfType<DataGridView>().Single().DataSource;
-                foreach (DataRow r in dt.Rows)
-                    if (names.Contains(r[1].ToString()) || names.Contains(r[2].ToString())) r[0] = "1";
+                DataGridView grid = f.Controls.OfType<DataGridView>().Single();
+                DataTable dt = (DataTable)grid.DataSource;
+                for (int i = 0; i < dt.Rows.Count; i++)
+                    if (names.Contains(dt.Rows[i][1].ToString()) || names.Contains(dt.Rows[i][2].ToString())) ClickCell(grid, i);
                 f.Controls.OfType<Button>().First(b => b.Text == "确定").PerformClick();
                 if (f.Visible) f.Close();
             };
+        }
+
+        /// <summary>Toggles a check-box cell as a mouse click does under Mono: the grid's cell content click on that cell.</summary>
+        protected static void ClickCell(DataGridView grid, int row, int column = 0)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[column];
+            Call(grid, "OnCellContentClick", new DataGridViewCellEventArgs(column, row));
         }
 
         protected T Ctl<T>(string name) { return Field<T>(line, name); }
@@ -171,11 +179,6 @@ namespace PatrolCS.Tests
             Assert.Equal(new[] { "点16", "点18" }, Grid("grd_LineData").Rows.Cast<DataRow>().Select(r => r["CardName"].ToString()));
         }
 
-        private void CheckRows(DataTable dt, params int[] rows)
-        {
-            foreach (int i in rows) dt.Rows[i][0] = "1";
-        }
-
         [Fact]
         public void Spots_AddedFromTheCardDialog_RaiseTheVersion_RefusedOnTheRoot()
         {
@@ -191,9 +194,10 @@ namespace PatrolCS.Tests
             OnDialog = f =>
             {
                 OnDialog = null;
-                DataTable cards = (DataTable)f.Controls.OfType<DataGridView>().Single().DataSource;
-                offered = cards.Rows.Cast<DataRow>().Select(r => r["CardID"].ToString()).ToArray();
-                CheckRows(cards, 1, 0);
+                DataGridView cards = f.Controls.OfType<DataGridView>().Single();
+                offered = ((DataTable)cards.DataSource).Rows.Cast<DataRow>().Select(r => r["CardID"].ToString()).ToArray();
+                ClickCell(cards, 1);
+                ClickCell(cards, 0);
                 f.Controls.OfType<Button>().First(b => b.Text == "确定").PerformClick();
             };
             Click("tlBtn_Add");
@@ -214,22 +218,22 @@ namespace PatrolCS.Tests
             Select("2");
             Click("tlBtn_MoveUp");
             Assert.Equal("请选择要上移的数据", Messages.Last());
-            CheckRows(Grid("grd_LineData"), 2);
+            DataGridView grid = Ctl<DataGridView>("grd_LineData");
+            ClickCell(grid, 2);
             Click("tlBtn_MoveUp");
             Assert.Equal(new[] { "0000A001", "0000A003", "0000A002", "0000A005" }, Grid("grd_LineData").Rows.Cast<DataRow>().Select(r => r["CardID"].ToString()));
             Click("tlBtn_MoveDown");
             Click("tlBtn_MoveDown");
             Assert.Equal("1,2,5,4", string.Join(",", DbHelperList("SELECT SetID FROM routesetting WHERE RouteID = 2 ORDER BY Orders")));
 
-            DataGridView grid = Ctl<DataGridView>("grd_LineData");
             Rectangle header = grid.GetCellDisplayRectangle(0, -1, false);
-            DataGridViewCellMouseEventArgs click = new DataGridViewCellMouseEventArgs(0, -1, header.Width / 2, header.Height / 2, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, header.X + header.Width / 2, header.Y + header.Height / 2, 0);
             grid.DrawToBitmap(new Bitmap(grid.Width, grid.Height), new Rectangle(0, 0, grid.Width, grid.Height));
-            Call(grid.Columns[0].HeaderCell, "OnMouseClick", click);
+            Call(grid, "OnMouseClick", click);
             Assert.Equal(new[] { "1", "1", "1", "1" }, Grid("grd_LineData").Rows.Cast<DataRow>().Select(r => r[0].ToString()));
-            Call(grid.Columns[0].HeaderCell, "OnMouseClick", click);
+            Call(grid, "OnMouseClick", click);
             Assert.All(Grid("grd_LineData").Rows.Cast<DataRow>(), r => Assert.Equal("0", r[0]));
-            Grid("grd_LineData").Rows[0][0] = "1";
+            ClickCell(grid, 0);
             Answers.Enqueue(DialogResult.Yes);
             Click("tlBtn_Delete");
             Assert.Equal("确定删除选中的1条数据吗？", Messages[Messages.Count - 2]);
@@ -252,10 +256,11 @@ namespace PatrolCS.Tests
             DataGridView grid = Ctl<DataGridView>("grd_LineData");
             Assert.True(Ctl<DataGridViewColumn>("col_FingerVerify").Visible);
             int column = Ctl<DataGridViewColumn>("col_FingerVerify").Index;
-            grid.Rows[1].Cells[column].Value = "1";
-            Call(line, "grd_LineData_CellContentClick", grid, new DataGridViewCellEventArgs(column, 1));
+            ClickCell(grid, 1, column);
             Assert.Equal("1", Scalar("SELECT isFingerCheck FROM routesetting WHERE SetID = 2"));
             Assert.Equal("0", Scalar("SELECT isFingerCheck FROM routesetting WHERE SetID = 1"));
+            ClickCell(grid, 1, column);
+            Assert.Equal("0", Scalar("SELECT isFingerCheck FROM routesetting WHERE SetID = 2"));
         }
 
         [Fact]

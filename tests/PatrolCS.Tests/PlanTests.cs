@@ -102,8 +102,7 @@ namespace PatrolCS.Tests
             AddPersons("张三", "李四");
             DataGridView users = P<DataGridView>("grd_PatrolUser");
             Assert.Equal(new[] { "张三", "李四" }, users.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["col_User"].Value));
-            users.Rows[1].Cells[0].Value = "1";
-            Call(plan, "grd_PatrolUser_CellContentClick", users, new DataGridViewCellEventArgs(0, 1));
+            ClickCell(users, 1);
             Assert.Equal("1", ((DataTable)users.DataSource).Rows[1]["IsChecked"]);
             Call(plan, "grd_PatrolUser_CellContentClick", users, new DataGridViewCellEventArgs(users.Columns.Count - 1, 0));
             Assert.Equal(new[] { "李四" }, users.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["col_User"].Value));

@@ -9,10 +9,15 @@ namespace PatrolCS.Common
     /// </summary>
     public class DataGridviewCheckboxHeaderCell : DataGridViewColumnHeaderCell
     {
+        private DataGridView grid;
         /// <summary>
-        /// 所属表格
+        /// 所属表格：列头的点击由表格的ColumnHeaderMouseClick传来（Mono不调用列头单元格的OnMouseClick）
         /// </summary>
-        public DataGridView dataGrid;
+        public DataGridView dataGrid
+        {
+            get { return grid; }
+            set { grid = value; grid.ColumnHeaderMouseClick += dataGrid_ColumnHeaderMouseClick; }
+        }
         /// <summary>
         /// 点击复选框事件
         /// </summary>
@@ -29,17 +34,17 @@ namespace PatrolCS.Common
             CheckBoxRenderer.DrawCheckBox(graphics, checkBoxBounds.Location, isChecked ? CheckBoxState.CheckedNormal : CheckBoxState.UncheckedNormal);
         }
 
-        protected override void OnMouseClick(DataGridViewCellMouseEventArgs e)
+        private void dataGrid_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            Rectangle cell = DataGridView.GetCellDisplayRectangle(ColumnIndex, -1, false);
+            if (grid.Columns[e.ColumnIndex].HeaderCell != this) return;
+            Rectangle cell = grid.GetCellDisplayRectangle(e.ColumnIndex, -1, false);
             if (checkBoxBounds.Contains(new Point(cell.X + e.X, cell.Y + e.Y)))
             {
                 isChecked = !isChecked;
                 if (OnCheckBoxClicked != null)
                     OnCheckBoxClicked(isChecked);
-                DataGridView.InvalidateCell(this);
+                grid.InvalidateCell(this);
             }
-            base.OnMouseClick(e);
         }
 
         /// <summary>

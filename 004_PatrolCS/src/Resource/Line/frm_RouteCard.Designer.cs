@@ -10,7 +10,7 @@ namespace PatrolCS.Resource.Line
         /// </summary>
         private void InitializeComponent()
         {
-            this.col_IsChecked = new System.Windows.Forms.DataGridViewCheckBoxColumn();
+            this.col_IsChecked = new PatrolCS.Common.DataGridViewTickColumn();
             this.col_CardID = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.col_CardName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.col_ID = new System.Windows.Forms.DataGridViewTextBoxColumn();

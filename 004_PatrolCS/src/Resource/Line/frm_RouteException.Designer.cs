@@ -10,7 +10,7 @@ namespace PatrolCS.Resource.Line
         /// </summary>
         private void InitializeComponent()
         {
-            this.col_IsCheck = new System.Windows.Forms.DataGridViewCheckBoxColumn();
+            this.col_IsCheck = new PatrolCS.Common.DataGridViewTickColumn();
             this.col_ExceptionName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.col_ExceptionID = new System.Windows.Forms.DataGridViewTextBoxColumn();
             ((System.ComponentModel.ISupportInitialize)(this.grd_Data)).BeginInit();
