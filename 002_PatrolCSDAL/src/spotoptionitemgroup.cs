@@ -316,6 +316,7 @@ namespace PatrolCS.DAL
                 string str2 = string.Empty;
 
                 int basenum = 0;
+                List<int> lstRenumbered = new List<int>();//其后的选项序号前移，逻辑项目的默认选项随之前移
 
                 for (int i = 0; i < arylgcid.Length; i++)
                 {
@@ -328,6 +329,7 @@ namespace PatrolCS.DAL
                         str += string.Format("DELETE FROM routelogicitems WHERE RouteLogicItemID = {0} AND RouteID = {1}; ", logicID, RouteID);
                         str2 += string.Format("UPDATE routelogicitems SET RouteLogicItemID = RouteLogicItemID - 1 WHERE RouteLogicItemID > {0} AND RouteID = {1}; ", logicID - basenum, RouteID);
                         str2 += string.Format("UPDATE spotoptionitemgroup SET RouteLogicItemID = RouteLogicItemID - 1 WHERE RouteLogicItemID > {0} AND RouteID = {1}; ", logicID - basenum, RouteID);
+                        lstRenumbered.Add(logicID - basenum);
                         basenum++;
                     }
                 }
@@ -344,6 +346,9 @@ namespace PatrolCS.DAL
                 if (result == 1 && !string.IsNullOrEmpty(str2))
                 {
                     DbHelper.ExecuteSql(str2);
+                    foreach (int renumbered in lstRenumbered)
+                        DbHelper.ExecuteSql("UPDATE checkitemforspot SET DefaultValue = DefaultValue - 1 WHERE ItemType = 1 AND DefaultValue > @RouteLogicItemID AND RouteID = @RouteID",
+                            new SQLiteParameter("@RouteLogicItemID", renumbered), new SQLiteParameter("@RouteID", RouteID));
                 }
             }
             return result;

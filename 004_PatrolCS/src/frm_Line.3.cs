@@ -152,6 +152,7 @@ namespace PatrolCS
             try
             {
                 int _RouteID = int.Parse(tv_Menu.SelectedNode.Tag.ToString());
+                int _SpotID = SelectedSpotID();
                 int _FingerCheck = cmb_IsFingerVerify.Visible && cmb_IsFingerVerify.SelectedIndex > 0 ? 2 - cmb_IsFingerVerify.SelectedIndex : 2;
                 int _TotalCount, _PageCount;
                 DataTable dt = new BLL.routesetting().BindRouteData(_RouteID, txt_CardNo.Text.Trim(), txt_Address.Text.Trim(), _FingerCheck,
@@ -159,6 +160,9 @@ namespace PatrolCS
                 pgControl.TotalCount = _TotalCount;
                 pgControl.PageCount = _PageCount;
                 grd_LineData.DataSource = dt;
+                //重新绑定后仍选择原来的巡更点
+                foreach (DataGridViewRow row in grd_LineData.Rows)
+                    if (row.Cells[col_id.Name].Value.ToString() == _SpotID.ToString()) grd_LineData.CurrentCell = row.Cells[col_CardNo.Name];
                 lbl_Empty.Visible = dt.Rows.Count == 0;
                 if (dt.Rows.Count == 0)
                     grd_LineData_SelectionChanged(grd_LineData, EventArgs.Empty);

@@ -587,6 +587,7 @@ namespace PatrolCS
                         }
                     }
                     else _tmpRouteLogicItemID = int.Parse(_dr[0]["RouteLogicItemID"].ToString());
+                    if (i == 0) _tempMaxRouteLogicItemID = _tmpRouteLogicItemID;
 
                     Model.spotoptionitemgroup _ModelSpotoption = new Model.spotoptionitemgroup();
                     _ModelSpotoption.SpotOptionItemGroupID = _spotoptionitemgroupID;
@@ -621,7 +622,7 @@ namespace PatrolCS
 
                 if (_result == 1)
                 {
-                    DataTable dt_ArdCheck = bllArscardItem.GetList(string.Format(" RouteID = {0} AND LocusID = {1} ORDER BY Orders ASC ", _RouteID, _LocusID)).Tables[0];
+                    DataTable dt_ArdCheck = bllArscardItem.GetList(string.Format(" RouteID = {0} AND LocusID = {1} AND CheckTableID = {2} ORDER BY Orders ASC ", _RouteID, _LocusID, _RouteCheckItemID)).Tables[0];
 
                     int _DefaultValue = (int)double.Parse(dt_ArdCheck.Rows[0]["DefaultValue"].ToString());
                     if (_DefaultValue == 0)

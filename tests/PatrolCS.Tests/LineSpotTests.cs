@@ -64,6 +64,27 @@ namespace PatrolCS.Tests
         }
 
         [Fact]
+        public void SpotEvents_AddedOrDeleted_TheChangedSpotStaysSelected()
+        {
+            Catalogue();
+            OpenLine();
+            Select("2");
+            DataGridView spots = Ctl<DataGridView>("grd_LineData");
+            spots.CurrentCell = spots.Rows[1].Cells["col_CardNo"];
+            Choose("漏水");
+            Click("tlBtn_AddEvent");
+            Assert.Equal("2", spots.SelectedRows[0].Cells["col_id"].Value.ToString());
+            Assert.Equal(new[] { "漏水" }, Names("grd_CardEvent", "ExceptionName"));
+
+            Sql("INSERT INTO spotexceptions (RouteID, SpotID, RouteExceptionID, Orders) VALUES (2, 1, 0, 1)");
+            Tick("grd_CardEvent", 0);
+            Answers.Enqueue(DialogResult.Yes);
+            Click("tlBtn_DelEvent");
+            Assert.Equal("2", spots.SelectedRows[0].Cells["col_id"].Value.ToString());
+            Assert.Empty(Names("grd_CardEvent", "ExceptionName"));
+        }
+
+        [Fact]
         public void RouteEvents_AddedAndDeletedWithTheirSpotBindings()
         {
             Catalogue();
@@ -165,6 +186,32 @@ namespace PatrolCS.Tests
             Assert.Equal("0,2", string.Join(",", DbHelperList("SELECT RouteLogicItemID FROM spotoptionitemgroup WHERE SpotID = 2 ORDER BY Orders")));
             Assert.Equal("1", Scalar("SELECT RouteLogicItemID FROM spotoptionitemgroup WHERE SpotID = 1"));
             Assert.Equal("0:1,1:2,2:3", string.Join(",", DbHelperList("SELECT RouteLogicItemID || ':' || LogicID FROM routelogicitems ORDER BY RouteLogicItemID")));
+        }
+
+        [Fact]
+        public void ItemOptions_DefaultIsTheFirstOptionAddedToThatItem_AndFollowsRenumbering()
+        {
+            Sql("INSERT INTO checkitems (ItemID, ItemName, ItemType) VALUES (4, '开关', 1)");
+            OpenItems();
+            Choose("阀门", "开关");
+            Click("tlBtn_Item_Add");
+            DataGridView items = Ctl<DataGridView>("grd_Item_Info");
+            Action<string> selectItem = name => items.CurrentCell = items.Rows[Array.IndexOf(Names("grd_Item_Info", "ItemName"), name)].Cells["col_ItemName"];
+            selectItem("阀门");
+            Choose("开", "关");
+            Click("tlBtn_Logic_Add");
+            selectItem("开关");
+            Choose("半开");
+            Click("tlBtn_Logic_Add");
+            Func<string> defaultOfSwitch = () => Scalar("SELECT CAST(CS.DefaultValue AS INT) FROM checkitemforspot CS JOIN checkitemsforroute CR ON CR.CheckTableID = CS.CheckTableID AND CR.RouteID = CS.RouteID WHERE CR.ItemID = 4");
+            Assert.Equal("2", defaultOfSwitch());
+
+            selectItem("阀门");
+            Tick("grd_Logic", 0);
+            Answers.Enqueue(DialogResult.Yes);
+            Click("tlBtn_Logic_Delete");
+            Assert.Equal("0:2,1:3", string.Join(",", DbHelperList("SELECT RouteLogicItemID || ':' || LogicID FROM routelogicitems ORDER BY RouteLogicItemID")));
+            Assert.Equal("1", defaultOfSwitch());
         }
 
         [Fact]

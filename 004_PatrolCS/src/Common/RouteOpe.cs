@@ -69,7 +69,7 @@ namespace PatrolCS.Common
                 {
                     TreeNode trMain = new TreeNode();
                     trMain.Tag = rowMain["RouteID"].ToString();
-                    trMain.Text = rowMain["RouteName"].ToString();
+                    trMain.Text = rowMain["RouteID"].ToString() == "1" ? PublicCS.GetControlTxt("Route", "AllRoute") : rowMain["RouteName"].ToString();
                     tcb_ParentData.Nodes.Add(trMain);
                     BindBaseChildData(trMain, dt, "");
                 }
