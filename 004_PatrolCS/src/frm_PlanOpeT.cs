@@ -36,6 +36,8 @@ namespace PatrolCS
             col_PatrolUser.DisplayMember = "Name";
             col_PatrolUser.ValueMember = "ID";
             grd_DateBetween.DataError += (s, e) => e.ThrowException = false;
+            grd_DateBetween.CellFormatting += grd_DateBetween_CellFormatting;
+            grd_DateBetween.CellValueChanged += grd_DateBetween_CellValueChanged;
         }
 
         #region 初始化
@@ -210,6 +212,33 @@ namespace PatrolCS
                     dt.Rows.Add(row["ID"], row[PatrolGrid == grd_PatrolTeam ? "TeamName" : "UserName"]);
             }
             col_PatrolUser.DataSource = dt;
+            //已有时段的下拉列表也换成当前人员（Mono的单元格保留创建时的列表）
+            foreach (DataGridViewRow row in grd_DateBetween.Rows)
+                ((DataGridViewComboBoxCell)row.Cells[col_PatrolUser.Name]).DataSource = dt;
+        }
+
+        /// <summary>
+        /// 时段的巡检人员（值为ID）显示其名称（Mono的下拉单元格不按DisplayMember显示）
+        /// </summary>
+        private void grd_DateBetween_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (e.ColumnIndex != col_PatrolUser.Index || e.Value == null || col_PatrolUser.DataSource == null) return;
+            DataRow[] dr = ((DataTable)col_PatrolUser.DataSource).Select("ID = '" + e.Value.ToString().Replace("'", "''") + "'");
+            if (dr.Length == 0) return;
+            e.Value = dr[0]["Name"];
+            e.FormattingApplied = true;
+        }
+
+        /// <summary>
+        /// 在列表中选择的巡检人员存为其ID（Mono的下拉单元格提交显示的名称）
+        /// </summary>
+        private void grd_DateBetween_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex != col_PatrolUser.Index || col_PatrolUser.DataSource == null) return;
+            DataGridViewRow row = grd_DateBetween.Rows[e.RowIndex];
+            DataRow[] dr = ((DataTable)col_PatrolUser.DataSource).Select("Name = '" + Convert.ToString(row.Cells[e.ColumnIndex].Value).Replace("'", "''") + "'");
+            if (dr.Length > 0)
+                row.Cells[col_PatrolUser.Name].Value = row.Cells[col_UserTeamID.Name].Value = dr[0]["ID"];
         }
 
         /// <summary>

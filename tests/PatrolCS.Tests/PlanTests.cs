@@ -161,9 +161,18 @@ namespace PatrolCS.Tests
             P<TabControl>("tabPg_PatrolUser").SelectedIndex = 1;
             PlanClick("btn_SavePlanT");
             Assert.Equal("请添加计划时段", Messages.Last());
-            AddPersons("张三", "李四");
+            AddPersons("张三");
             ((DataTable)P<DataGridView>("grd_PatrolUser").DataSource).Rows[0]["PTimes"] = 2;
             AddSections("08:00:00", 60, 0);
+            AddPersons("李四");
+            Assert.Equal(new object[] { "张三", "张三" }, Sections.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["col_PatrolUser"].FormattedValue));
+            //the second section's list, made before 李四 was added, offers him; choosing him there stores his ID
+            Sections.CurrentCell = Sections.Rows[1].Cells["col_PatrolUser"];
+            Sections.BeginEdit(true);
+            ComboBox list = (ComboBox)Sections.EditingControl;
+            list.SelectedIndex = list.FindStringExact("李四");
+            Sections.EndEdit();
+            Assert.Equal("李四", Sections.Rows[1].Cells["col_PatrolUser"].FormattedValue);
             P<NumericUpDown>("txt_AllowErrorTime").Value = 5;
             P<NumericUpDown>("txt_LateErrorTime").Value = 10;
             PlanClick("btn_SavePlanT");
@@ -172,9 +181,9 @@ namespace PatrolCS.Tests
             Assert.True(plan.IsDisposed);
             Assert.Equal("2|白班|1|5|10|0", Scalar("SELECT RouteID || '|' || PlanName || '|' || PatrolModel || '|' || AllowErrorTime || '|' || LateErrorTime || '|' || PatrolUserModel FROM planinfo"));
             Assert.Equal("1,2,3,4", string.Join(",", DbHelperList("SELECT DayNo FROM planpatroldaydetail ORDER BY ID")));
-            Assert.Equal("1|08:00:00|09:00:00|60,1|09:00:00|10:00:00|60,1|10:00:00|11:00:00|60",
+            Assert.Equal("1|08:00:00|09:00:00|60,1|09:00:00|10:00:00|60",
                 string.Join(",", DbHelperList("SELECT SpecificDayID || '|' || StartTime || '|' || EndTime || '|' || WorkTime FROM plantimesectioninfo ORDER BY ID")));
-            Assert.Equal("1:1:2:1,2:1:2:1,3:2:1:2", string.Join(",", DbHelperList("SELECT TimeSectionID || ':' || PatrolUserID || ':' || PatrolTimes || ':' || Orders FROM planpatroluserinfo ORDER BY ID")));
+            Assert.Equal("1:1:2:1,2:2:1:2", string.Join(",", DbHelperList("SELECT TimeSectionID || ':' || PatrolUserID || ':' || PatrolTimes || ':' || Orders FROM planpatroluserinfo ORDER BY ID")));
         }
 
         [Fact]
