@@ -586,10 +586,12 @@ BOOL SetMACAddress(const uint8_t *path, const uint8_t *mac, uint32_t size) { ret
 
 /* Its strings come without a terminating NUL: each is read up to a NUL or a byte that is not
    printable ASCII, 64 bytes at most. */
+/* a string the program passes: read up to its NUL, as the driver does; bytes that are no
+   printable ASCII are kept as '?' so that the text file keeps one line a key */
 static void ascii(const char *in, char *out)
 {
     int i = 0;
-    for (; in && i < 64 && in[i] >= 0x20 && in[i] < 0x7F; i++) out[i] = in[i];
+    for (; in && i < 64 && in[i]; i++) out[i] = in[i] >= 0x20 && in[i] < 0x7F ? in[i] : '?';
     out[i] = 0;
 }
 BOOL SetNetworkModuleInfo(const uint8_t *path, int type, const char *addr, uint16_t port, const char *ap, const char *user,

@@ -200,23 +200,22 @@ namespace PatrolDeviceSDK_V2
         public bool SetNetworkModuleInfo(string devicePath, NWMODULETYPE ModuleType, string AddrOrURL, ushort port,
             string APName, string UserName, string Password, bool IsDHCP, string LocalIP, string mask, string gateway, byte[] MAC)
         {
-            // These strings are encoded without an appended NUL, so each buffer is exactly the
-            // ASCII length of its string. GetBytes throws ArgumentNullException on null, so
-            // callers pass empty strings for LocalIP, mask and gateway even when IsDHCP is true;
-            // MAC goes through with no length argument.
+            // These strings are encoded with an appended NUL, as SetNetConfig's are, so the
+            // library reads each one up to its end; a null string goes as an empty one. MAC goes
+            // through with no length argument.
             bool ret = false;
             byte[] path = System.Text.Encoding.ASCII.GetBytes(devicePath);
 
-            byte[] addr_or_url = System.Text.Encoding.ASCII.GetBytes(AddrOrURL);
+            byte[] addr_or_url = System.Text.Encoding.ASCII.GetBytes(AddrOrURL + "\0");
 
-            byte[] apName = System.Text.Encoding.ASCII.GetBytes(APName);
+            byte[] apName = System.Text.Encoding.ASCII.GetBytes(APName + "\0");
 
-            byte[] userName = System.Text.Encoding.ASCII.GetBytes(UserName);
-            byte[] password = System.Text.Encoding.ASCII.GetBytes(Password);
+            byte[] userName = System.Text.Encoding.ASCII.GetBytes(UserName + "\0");
+            byte[] password = System.Text.Encoding.ASCII.GetBytes(Password + "\0");
 
-            byte[] local_IP = System.Text.Encoding.ASCII.GetBytes(LocalIP);
-            byte[] submask = System.Text.Encoding.ASCII.GetBytes(mask);
-            byte[] gw = System.Text.Encoding.ASCII.GetBytes(gateway);
+            byte[] local_IP = System.Text.Encoding.ASCII.GetBytes(LocalIP + "\0");
+            byte[] submask = System.Text.Encoding.ASCII.GetBytes(mask + "\0");
+            byte[] gw = System.Text.Encoding.ASCII.GetBytes(gateway + "\0");
 
             ret = funcSetNetworkModuleInfo(path, ModuleType, addr_or_url, port,
                 apName, userName, password, IsDHCP, local_IP, submask, gw, MAC);
@@ -331,10 +330,10 @@ namespace PatrolDeviceSDK_V2
                         // 无线接入点名字==================================================================================
                         firstPos = 0;
                         // The access point name is the bytes before the first carriage return; a
-                        // CR at index 0, or none at all, leaves AccessPoint, UserName, password,
-                        // auth and encry null.
+                        // CR at index 0 reads as an empty name, and none at all leaves AccessPoint,
+                        // UserName, password, auth and encry null.
                         secondPos = ByteArrayIndexOf(strPCFG.OperatorName, 13, 1);
-                        if (secondPos > 0)
+                        if (secondPos >= 0)
                         {
                             NetConfig2.AccessPoint = Encoding.Default.GetString(strPCFG.OperatorName, 0, secondPos);
                             // 以太网和GSM/CDMA模块的用户名和密码

@@ -215,7 +215,7 @@ namespace PatrolCS
                         {
                             sheet.Cell(1, i + 1).Value = columns[i].HeaderText;
                             for (int j = 0; j < Grid.Rows.Count; j++)
-                                sheet.Cell(j + 2, i + 1).Value = Convert.ToString(Grid.Rows[j].Cells[columns[i].Index].FormattedValue);
+                                sheet.Cell(j + 2, i + 1).SetValue(Convert.ToString(Grid.Rows[j].Cells[columns[i].Index].FormattedValue));
                         }
                         workbook.SaveAs(dlg.FileName);
                     }

@@ -254,7 +254,7 @@ namespace PatrolCS.Tests
             Assert.Empty(DeviceLines("crash.txt"));
 
             ((DataGridView)C<DataGridView>("dgrdPatrolRecords")).DataSource = new DataTable { Columns = { "XuHao", "AddressCardID", "CardName", "PatrolTime", "UserCard", "UserName", "IsAuthorization" } };
-            ((DataTable)C<DataGridView>("dgrdPatrolRecords").DataSource).Rows.Add("1", "0000A001", "大门", "2024-01-01 08:00:00", "00B00001", "张三", "1");
+            ((DataTable)C<DataGridView>("dgrdPatrolRecords").DataSource).Rows.Add("1", "00012345", "大门", "2024-01-01 08:00:00", "00B00001", "张三", "1");
             string file = Path.Combine(Dir, "out.xlsx");
             OnDialog = f =>
             {
@@ -271,6 +271,7 @@ namespace PatrolCS.Tests
                 Assert.Equal("巡检记录", sheet.Name);
                 Assert.Equal("地址卡号", sheet.Cell(1, 2).GetString());
                 Assert.Equal("确认", sheet.Cell(2, 7).GetString());
+                Assert.Equal("00012345|2024-01-01 08:00:00", sheet.Cell(2, 2).GetString() + "|" + sheet.Cell(2, 4).GetString());
             }
 
             com.Close();

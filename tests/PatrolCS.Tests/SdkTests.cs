@@ -201,9 +201,12 @@ namespace PatrolCS.Tests
             Assert.True(net.GetNetConfig2(path, out config));
             Assert.Equal(new[] { "10.1.2.3", "9000", "office-wifi", "u1", "p1", "WPA-PSK", "TKIP" },
                 new[] { config.url, config.port, config.AccessPoint, config.UserName, config.password, config.auth, config.encry });
-            Assert.True(net.SetNetworkModuleInfo(path, NetConfigHelper.NWMODULETYPE.NWMT_4G, "host.example", 7001, "apn", "user", "pass", true, "", "", "", new byte[6]));
+            Assert.True(net.SetNetworkModuleInfo(path, NetConfigHelper.NWMODULETYPE.NWMT_4G, "patrol-server.example.cn", 7001, "", "user0001", "pass0001", false, "10.0.0.9", "255.0.0.0", "10.0.0.1", new byte[6]));
+            Assert.Superset(new System.Collections.Generic.HashSet<string> { "url=patrol-server.example.cn", "ap=", "user=user0001", "ip=10.0.0.9", "gateway=10.0.0.1" },
+                new System.Collections.Generic.HashSet<string>(DeviceLines("netconfig.txt")));
             Assert.True(net.GetNetConfig2(path, out config));
-            Assert.Equal(new[] { "host.example", "7001", "apn" }, new[] { config.url, config.port, config.AccessPoint });
+            Assert.Equal(new[] { "patrol-server.example.cn", "7001", "", "user0001", "pass0001" }, new[] { config.url, config.port, config.AccessPoint, config.UserName, config.password });
+            Assert.NotNull(config.auth);
             Assert.True(net.SetMacAddress(path, new byte[] { 0, 0x1A, 0x2B, 0x3C, 0x4D, 0x5E }));
             Assert.True(net.SetNetworkInfo(path, new byte[20]));
             Assert.Contains("mac=001A2B3C4D5E", DeviceLines("netconfig.txt"));
