@@ -16,7 +16,12 @@ namespace PatrolCS.Common
         public DataGridView dataGrid
         {
             get { return grid; }
-            set { grid = value; grid.ColumnHeaderMouseClick += dataGrid_ColumnHeaderMouseClick; }
+            set
+            {
+                grid = value;
+                grid.ColumnHeaderMouseClick += dataGrid_ColumnHeaderMouseClick;
+                grid.ColumnHeaderCellChanged += dataGrid_ColumnHeaderCellChanged;
+            }
         }
         /// <summary>
         /// 点击复选框事件
@@ -32,6 +37,16 @@ namespace PatrolCS.Common
             base.Paint(graphics, clipBounds, cellBounds, rowIndex, dataGridViewElementState, value, formattedValue, errorText, cellStyle, advancedBorderStyle, paintParts);
             checkBoxBounds = new Rectangle(cellBounds.X + (cellBounds.Width - 13) / 2, cellBounds.Y + (cellBounds.Height - 13) / 2, 13, 13);
             CheckBoxRenderer.DrawCheckBox(graphics, checkBoxBounds.Location, isChecked ? CheckBoxState.CheckedNormal : CheckBoxState.UncheckedNormal);
+        }
+
+        /// <summary>
+        /// 被新的列头替换后（如重新绑定复选框时）不再接收表格的事件
+        /// </summary>
+        private void dataGrid_ColumnHeaderCellChanged(object sender, DataGridViewColumnEventArgs e)
+        {
+            if (e.Column.Index != ColumnIndex || e.Column.HeaderCell == this) return;
+            grid.ColumnHeaderMouseClick -= dataGrid_ColumnHeaderMouseClick;
+            grid.ColumnHeaderCellChanged -= dataGrid_ColumnHeaderCellChanged;
         }
 
         private void dataGrid_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
