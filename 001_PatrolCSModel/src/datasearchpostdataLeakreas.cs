@@ -87,10 +87,15 @@ namespace PatrolCS.Model
             list.Add(this.PlanUserName);
             list.Add(this.PatrolUserName);
             list.Add(this.PatrolResult);
+            list.Add(this.ProjectPersonne);
+            list.Add(this.LeakReason);
+            list.Add(this.Rectification);
+            list.Add(this.Reply);
+            list.Add(this.UserName);
 
 
-            // The array always has nine elements, nulls included. ProjectPersonne, LeakReason,
-            // Rectification, Reply and UserName are not written into it.
+            // The array always has fourteen elements, nulls included: the nine above, then
+            // ProjectPersonne, LeakReason, Rectification, Reply and UserName.
             return list.ToArray();
 
 

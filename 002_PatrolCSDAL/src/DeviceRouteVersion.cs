@@ -173,7 +173,7 @@ namespace PatrolCS.DAL
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select ID,RouteID,MeterID,OldVersion,NewVersion ");
             strSql.Append(" FROM DeviceRouteVersion ");
-            if (strWhere.Trim() != "")
+            if (!string.IsNullOrWhiteSpace(strWhere))
             {
                 strSql.Append(" where " + strWhere);
             }

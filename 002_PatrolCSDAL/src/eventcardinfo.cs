@@ -123,13 +123,14 @@ namespace PatrolCS.DAL
 		/// <summary>
 		/// 得到一个对象实体
 		/// </summary>
-		public PatrolCS.Model.eventcardinfo GetModel()
+		public PatrolCS.Model.eventcardinfo GetModel(int ID)
 		{
 			StringBuilder strSql=new StringBuilder();
             strSql.Append("select ID,EventCardNo,EventCardName,DelFlag,Remarks from eventcardinfo ");
-			strSql.Append(" where ");
+			strSql.Append(" where ID = @ID");
 			SQLiteParameter[] parameters = {
-			};
+					new SQLiteParameter("@ID", DbType.Int32,4)			};
+			parameters[0].Value = ID;
 
 			PatrolCS.Model.eventcardinfo model=new PatrolCS.Model.eventcardinfo();
             DataSet ds = DbHelper.Query(strSql.ToString(), parameters);
@@ -212,7 +213,7 @@ namespace PatrolCS.DAL
             }
             else
             {
-                strSql.Append("order by T. desc");
+                strSql.Append("order by T.ID desc");
             }
             strSql.Append(")AS Row, T.*  from eventcardinfo T ");
             if (!string.IsNullOrEmpty(strWhere.Trim()))

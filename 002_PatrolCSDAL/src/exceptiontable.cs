@@ -126,13 +126,14 @@ namespace PatrolCS.DAL
         /// <summary>
         /// 得到一个对象实体
         /// </summary>
-        public PatrolCS.Model.exceptiontable GetModel()
+        public PatrolCS.Model.exceptiontable GetModel(int ExceptionID)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select ExceptionID,ExceptionName from exceptiontable ");
-            strSql.Append(" where ");
+            strSql.Append(" where ExceptionID = @ExceptionID");
             SQLiteParameter[] parameters = {
-			};
+					new SQLiteParameter("@ExceptionID", DbType.Int32,4)			};
+            parameters[0].Value = ExceptionID;
 
             PatrolCS.Model.exceptiontable model = new PatrolCS.Model.exceptiontable();
             DataSet ds = DbHelper.Query(strSql.ToString(), parameters);
@@ -204,7 +205,7 @@ namespace PatrolCS.DAL
             }
             else
             {
-                strSql.Append("order by T. desc");
+                strSql.Append("order by T.ExceptionID desc");
             }
             strSql.Append(")AS Row, T.*  from exceptiontable T ");
             if (!string.IsNullOrEmpty(strWhere.Trim()))
@@ -229,17 +230,18 @@ namespace PatrolCS.DAL
                     strWhere =" AND ExceptionName LIKE '%"+ (EventName ?? "").Replace("'", "''") +"%' ";
                  }
                 StringBuilder sbsql = new StringBuilder();
-                sbsql.Append("SELECT {0} 0 AS IsChecked, exceptiontable.* FROM exceptiontable WHERE 1=1 {1} ORDER BY ExceptionID ASC");
-                TotalNum = 0;
-                PageNum = 0;
+                sbsql.Append("SELECT {0} 0 AS IsChecked, exceptiontable.* FROM exceptiontable WHERE 1=1 {1} ORDER BY ExceptionID ASC LIMIT @PageSize OFFSET @Offset");
+                TotalNum = Convert.ToInt32(DbHelper.GetSingle("SELECT COUNT(1) FROM exceptiontable WHERE 1=1 " + strWhere));
+                PageNum = PageSize > 0 ? (TotalNum + PageSize - 1) / PageSize : 0;
                 StringBuilder sbSql = new StringBuilder();
+                SQLiteParameter[] parameters = { new SQLiteParameter("@PageSize", PageSize), new SQLiteParameter("@Offset", (PageIndex - 1) * PageSize) };
                 if (PageIndex == 1)
                 {   
-                    return DbHelper.Query(string.Format(sbsql.ToString(),"",strWhere));
+                    return DbHelper.Query(string.Format(sbsql.ToString(),"",strWhere), parameters);
                 }
                 else
                 {
-                    return DbHelper.Query(string.Format(sbsql.ToString(), " TOP " + PageSize.ToString(), sbSql.ToString() + strWhere));
+                    return DbHelper.Query(string.Format(sbsql.ToString(), "", sbSql.ToString() + strWhere), parameters);
                 }
             }
             catch (Exception)

@@ -291,7 +291,7 @@ namespace PatrolCS.DAL
             }
             else
             {
-                strSql.Append("order by T. desc");
+                strSql.Append("order by T.ID desc");
             }
             strSql.Append(")AS Row, T.*  from meters T ");
             if (!string.IsNullOrEmpty(strWhere.Trim()))
@@ -350,8 +350,10 @@ namespace PatrolCS.DAL
                 }
                 #endregion
 
-                TotalCount = 0;
-                PageCount = 0;
+                TotalCount = Convert.ToInt32(DBUtility.DbHelper.Query("SELECT COUNT(1) FROM meters AS M INNER JOIN route AS R ON M.RouteID = R.RouteID WHERE 1=1 " + whereDevice + whereRoute + whereMeterType, parameters.ToArray()).Tables[0].Rows[0][0]);
+                PageCount = PageSize > 0 ? (TotalCount + PageSize - 1) / PageSize : 0;
+                parameters.Add(new SQLiteParameter("@PageSize", PageSize));
+                parameters.Add(new SQLiteParameter("@Skip", (CurrentPage - 1) * PageSize));
 
 
 
@@ -367,13 +369,13 @@ namespace PatrolCS.DAL
 
                 if (CurrentPage > 1)
                 {
-                    sbSQL.Append(" AND M.ID NOT IN (SELECT TOP "+((CurrentPage-1)*PageSize).ToString()+" M.ID ");
+                    sbSQL.Append(" AND M.ID NOT IN (SELECT M.ID ");
                     sbSQL.Append("FROM meters AS M INNER JOIN route AS R ON M.RouteID = R.RouteID ");
                     sbSQL.Append("WHERE 1=1 " + whereDevice + whereRoute + whereMeterType);
-                    sbSQL.Append(" ORDER BY M.ID ASC) ");
+                    sbSQL.Append(" ORDER BY M.ID ASC LIMIT @Skip) ");
                 }
 
-                sbSQL.Append(" ORDER BY M.ID ASC ");
+                sbSQL.Append(" ORDER BY M.ID ASC LIMIT @PageSize ");
 
 
                 return DBUtility.DbHelper.Query(sbSQL.ToString(), parameters.ToArray());

@@ -46,7 +46,7 @@ namespace PatrolCS.DAL
             strSql.Append("ID=@ID,");
             strSql.Append("MeterID=@MeterID,");
             strSql.Append("FingerDataID=@FingerDataID");
-            strSql.Append(" where ");
+            strSql.Append(" where ID=@ID");
             SQLiteParameter[] parameters = {
 					new SQLiteParameter("@ID", DbType.Int32,4),
 					new SQLiteParameter("@MeterID", DbType.String,150),
@@ -68,14 +68,15 @@ namespace PatrolCS.DAL
         /// <summary>
         /// 删除一条数据
         /// </summary>
-        public bool Delete()
+        public bool Delete(int ID)
         {
 
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
             strSql.Append("delete from metersfinger ");
-            strSql.Append(" where ");
+            strSql.Append(" where ID=@ID");
             SQLiteParameter[] parameters = {
-			};
+					new SQLiteParameter("@ID", DbType.Int32,4)};
+            parameters[0].Value = ID;
 
             int rows = DBUtility.DbHelper.ExecuteSql(strSql.ToString(), parameters);
             if (rows > 0)
@@ -92,14 +93,15 @@ namespace PatrolCS.DAL
         /// <summary>
         /// 得到一个对象实体
         /// </summary>
-        public PatrolCS.Model.metersfinger GetModel()
+        public PatrolCS.Model.metersfinger GetModel(int ID)
         {
 
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
             strSql.Append("select ID,MeterID,FingerDataID from metersfinger ");
-            strSql.Append(" where ");
+            strSql.Append(" where ID=@ID");
             SQLiteParameter[] parameters = {
-			};
+					new SQLiteParameter("@ID", DbType.Int32,4)};
+            parameters[0].Value = ID;
 
             PatrolCS.Model.metersfinger model = new PatrolCS.Model.metersfinger();
             DataSet ds = DBUtility.DbHelper.Query(strSql.ToString(), parameters);
@@ -187,7 +189,7 @@ namespace PatrolCS.DAL
             }
             else
             {
-                strSql.Append("order by T. desc");
+                strSql.Append("order by T.ID desc");
             }
             strSql.Append(")AS Row, T.*  from metersfinger T ");
             if (!string.IsNullOrEmpty(strWhere.Trim()))

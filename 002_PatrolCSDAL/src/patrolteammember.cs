@@ -151,14 +151,15 @@ namespace PatrolCS.DAL
         /// <summary>
         /// 得到一个对象实体
         /// </summary>
-		public PatrolCS.Model.patrolteammember GetModel()
+		public PatrolCS.Model.patrolteammember GetModel(int PatrolTeamMemberID)
 		{
 			
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select PatrolTeamMemberID,PatrolTeamID,Orders,CardID from patrolteammember ");
-			strSql.Append(" where ");
+			strSql.Append(" where PatrolTeamMemberID = @PatrolTeamMemberID");
 			SQLiteParameter[] parameters = {
-					};
+					new SQLiteParameter("@PatrolTeamMemberID", DbType.Int32,4)			};
+			parameters[0].Value = PatrolTeamMemberID;
 			
 
 			PatrolCS.Model.patrolteammember model=new PatrolCS.Model.patrolteammember();

@@ -155,13 +155,18 @@ namespace PatrolCS.DAL
         #endregion
 
         #region //得到一个对象实体
-        public PatrolCS.Model.spotexceptions GetModel()
+        public PatrolCS.Model.spotexceptions GetModel(int RouteID, int SpotID, int RouteExceptionID)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select RouteID,SpotID,RouteExceptionID,Orders from spotexceptions ");
-            strSql.Append(" where ");
+            strSql.Append(" where RouteID = @RouteID AND SpotID = @SpotID AND RouteExceptionID = @RouteExceptionID ");
             SQLiteParameter[] parameters = {
-					};
+					new SQLiteParameter("@RouteID", DbType.Int32,4),
+					new SQLiteParameter("@SpotID", DbType.Int32,4),
+					new SQLiteParameter("@RouteExceptionID", DbType.Int32,4)};
+            parameters[0].Value = RouteID;
+            parameters[1].Value = SpotID;
+            parameters[2].Value = RouteExceptionID;
             PatrolCS.Model.spotexceptions model = new PatrolCS.Model.spotexceptions();
             DataSet ds = DbHelper.Query(strSql.ToString(), parameters);
             if (ds.Tables[0].Rows.Count > 0)
@@ -244,7 +249,7 @@ namespace PatrolCS.DAL
             }
             else
             {
-                strSql.Append("order by T. desc");
+                strSql.Append("order by T.RouteExceptionID desc");
             }
             strSql.Append(")AS Row, T.*  from spotexceptions T ");
             if (!string.IsNullOrEmpty(strWhere.Trim()))

@@ -79,7 +79,7 @@ namespace PatrolCS.DAL
 			strSql.Append("RouteID=@RouteID,");
 			strSql.Append("Orders=@Orders,");
 			strSql.Append("RouteLogicItemID=@RouteLogicItemID");
-			strSql.Append(" where ");
+			strSql.Append(" where SpotOptionItemGroupID=@SpotOptionItemGroupID");
 			SQLiteParameter[] parameters = {
 					new SQLiteParameter("@SpotOptionItemGroupID", DbType.Int32,4),
 					new SQLiteParameter("@CheckTableID", DbType.Int32,4),
@@ -108,13 +108,14 @@ namespace PatrolCS.DAL
 		/// <summary>
 		/// 删除一条数据
 		/// </summary>
-		public bool Delete()
+		public bool Delete(int SpotOptionItemGroupID)
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from spotoptionitemgroup ");
-			strSql.Append(" where ");
+			strSql.Append(" where SpotOptionItemGroupID = @SpotOptionItemGroupID");
 			SQLiteParameter[] parameters = {
-			};
+					new SQLiteParameter("@SpotOptionItemGroupID", DbType.Int32,4)			};
+			parameters[0].Value = SpotOptionItemGroupID;
 
 			int rows=DbHelper.ExecuteSql(strSql.ToString(),parameters);
 			if (rows > 0)
@@ -143,13 +144,14 @@ namespace PatrolCS.DAL
 		/// <summary>
 		/// 得到一个对象实体
 		/// </summary>
-		public PatrolCS.Model.spotoptionitemgroup GetModel()
+		public PatrolCS.Model.spotoptionitemgroup GetModel(int SpotOptionItemGroupID)
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select SpotOptionItemGroupID,CheckTableID,SpotID,RouteID,Orders,RouteLogicItemID from spotoptionitemgroup ");
-			strSql.Append(" where ");
+			strSql.Append(" where SpotOptionItemGroupID = @SpotOptionItemGroupID");
 			SQLiteParameter[] parameters = {
-			};
+					new SQLiteParameter("@SpotOptionItemGroupID", DbType.Int32,4)			};
+			parameters[0].Value = SpotOptionItemGroupID;
 			
 			PatrolCS.Model.spotoptionitemgroup model=new PatrolCS.Model.spotoptionitemgroup();
 			DataSet ds=DbHelper.Query(strSql.ToString(),parameters);
@@ -251,7 +253,7 @@ namespace PatrolCS.DAL
             }
             else
             {
-                strSql.Append("order by T. desc");
+                strSql.Append("order by T.SpotOptionItemGroupID desc");
             }
             strSql.Append(")AS Row, T.*  from spotoptionitemgroup T ");
             if (!string.IsNullOrEmpty(strWhere.Trim()))
