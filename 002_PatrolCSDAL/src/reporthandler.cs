@@ -538,6 +538,8 @@ namespace PatrolCS.DAL
                 else if (MeterType == 3)
                 {
                     dtOriginData = new origindata().GetItemDataByRoute(RouteIDs).Tables[0];
+                    dtLogicData = new spotoptionitemgroup().GetRoutLogicData(RouteIDs).Tables[0];
+                    dtRouteUnit = new routeunit().GetRouteUnit(RouteIDs).Tables[0];
                 }
 
                 //开始计算总的页数
@@ -715,7 +717,7 @@ namespace PatrolCS.DAL
 
             origin dalOrigin = new origin();
             DataTable dtAllData = DbHelper.Query(strSql).Tables[0];
-            dtAllData.PrimaryKey = new DataColumn[] { dtAllData.Columns["Timespan"] };
+            dtAllData.PrimaryKey = new DataColumn[] { dtAllData.Columns["Timespan"], dtAllData.Columns["CardID"] };
 
             //先循环计划找出 应到 实到 漏点
             foreach (PlanTimeSection item in lstCheckTimeSection)
@@ -943,7 +945,7 @@ namespace PatrolCS.DAL
                                 item.RouteID), " Timespan ASC, CardID ASC, RouteID ASC ");
                                 if (select1 != null && select1.Length > 0)
                                 {
-                                    model.QualifiedNum++;
+                                    model.LateNum++;
                                     dtUnion.Rows.Remove(select1[0]);
                                 }
                                 else
@@ -1300,6 +1302,7 @@ namespace PatrolCS.DAL
                         }
                         lstMissData.Clear();
                         nCurTimeCycle = itemPlanDateTime.PlanTimeCycle;
+                        isExistCheckIn = false;
                     }
 
                     foreach (PatrolCS.Model.cards cItem in lstCurrentArscards)
@@ -1542,7 +1545,7 @@ namespace PatrolCS.DAL
                         }
 
                         string PlanName = lstCheckTime[i].PlanName;
-                        if (lstCurrentCheckInOverTime.Count > 0)
+                        if (lstCurrentCheckIn.Count == 0 && lstCurrentCheckInOverTime.Count > 0)
                         {
                             //超时
                             dataexception model = null;
@@ -1953,7 +1956,7 @@ namespace PatrolCS.DAL
                             result.PatrolUserName = userName;
                             result.PatrolTime = dr["Time"].ToString();
 
-                            if (modelUser == 2 && patrolResult == 0) //按照团队巡更方式
+                            if (modelUser == 2) //按照团队巡更方式
                             {
                                 if (!lstPlanDateTime[n].PatrolTeamUserNames.Contains(userName))
                                 {
@@ -3095,7 +3098,7 @@ namespace PatrolCS.DAL
             sbOrigin.AppendFormat("WHERE Time BETWEEN '{0}' AND '{1}' ", SearchDate + " 00:00:00", SearchDate + " 23:59:59");
             sbOrigin.AppendFormat("AND RouteID IN ({0}) ", RouteIDs);
             sbOrigin.AppendFormat("AND CardID IN ({0}) ", arscards);
-            DataTable dt = DbHelperMySQL.Query(sbOrigin.ToString()).Tables[0];
+            DataTable dt = DbHelper.Query(sbOrigin.ToString()).Tables[0];
 
             DataTable dtResult = new routesetting().GetRouteCardByCondition(string.Format(" RS.RouteID IN ({0}) AND C.CardID IN ({1}) ", RouteIDs, arscards)).Tables[0];
             foreach (string item in allArscardNos)
@@ -3432,7 +3435,7 @@ namespace PatrolCS.DAL
                     model.UserName = "";
                     model.DeviceNo = "";
                     model.Result = 2;
-                    lstResult.Insert(i, model);
+                    lstResult.Insert(Math.Min(i, lstResult.Count), model);
                 }
             }
 
