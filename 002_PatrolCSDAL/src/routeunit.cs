@@ -70,7 +70,7 @@ namespace PatrolCS.DAL
 			foreach (int id in ListRouteUnitID.Split(',').Select(x => int.Parse(x)).Distinct().OrderByDescending(x => x))
 			{
 				SQLiteParameter[] parameters = { new SQLiteParameter("@RouteID", RouteID), new SQLiteParameter("@ID", id) };
-				if (DbHelper.Query("SELECT 1 FROM checkitemforspot WHERE RouteID = @RouteID AND RouteUnitID = @ID", parameters).Tables[0].Rows.Count == 0)
+				if (DbHelper.Query("SELECT 1 FROM checkitemforspot WHERE RouteID = @RouteID AND RouteUnitID = @ID AND ItemType = 0", parameters).Tables[0].Rows.Count == 0)
 				{
 					DbHelper.ExecuteSql("DELETE FROM routeunit WHERE RouteID = @RouteID AND RouteUnitID = @ID; " +
 						"UPDATE routeunit SET RouteUnitID = RouteUnitID - 1 WHERE RouteID = @RouteID AND RouteUnitID > @ID; " +

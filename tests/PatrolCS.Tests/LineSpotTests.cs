@@ -154,6 +154,11 @@ namespace PatrolCS.Tests
             Assert.Equal("0:2,1:3", string.Join(",", DbHelperList("SELECT CheckTableID || ':' || ItemID FROM checkitemsforroute WHERE RouteID = 2 ORDER BY CheckTableID")));
             Assert.Equal("0", Scalar("SELECT CheckTableID FROM spotoptionitemgroup"));
             Assert.Equal(1, Count("SELECT COUNT(1) FROM routeunit"));
+
+            Tick("grd_Item_Info", 0);
+            Answers.Enqueue(DialogResult.Yes);
+            Click("tlBtn_Item_Delete");
+            Assert.Equal(0, Count("SELECT COUNT(1) FROM routeunit"));
         }
 
         [Fact]
