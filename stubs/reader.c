@@ -352,11 +352,10 @@ BOOL GetStickRecord(const uint8_t *path, uint32_t start, uint32_t n, uint32_t *r
     return ok;
 }
 
-/* Records with the device ID: 12 bytes each, big-endian, at most 167 (the caller's 2014 bytes). */
+/* Records with the device ID: 12 bytes each, big-endian, as many as asked for (the caller's buffer holds them). */
 BOOL GetRecordBytes(const uint8_t *path, uint32_t start, uint32_t n, uint8_t *buf, uint32_t *bytes)
 {
     int fd = lock(), ok = attached(), got = 0;
-    if (n > 167) n = 167;
     RECORD *r = calloc(n ? n : 1, sizeof(RECORD));
     uint32_t id = (uint32_t)strtoul(get_key("device.txt", "id", "1"), NULL, 10);
     if (ok) got = read_records(start, n, r);

@@ -59,14 +59,14 @@ namespace PatrolDeviceSDK_V2
                 {
                     string result = Encoding.ASCII.GetString(data);
 
-                    string newLine = Environment.NewLine;
+                    string newLine = "\r\n";
                     char[] chars = new char[newLine.Length];
                     for (int i = 0; i < newLine.Length; i++)
                     {
                         chars[i] = newLine[i];
                     }
 
-                    return result.Split(chars);
+                    return result.Split(chars, StringSplitOptions.RemoveEmptyEntries);
                 }
                 else
                     return null;
@@ -93,9 +93,9 @@ namespace PatrolDeviceSDK_V2
             {
                 byte[] data = new byte[len];
                 UInt32 n;
-                fileSDK.ReadDFile(devicePath, out data, len, out n, TimeOutMS);
+                bool isRead = fileSDK.ReadDFile(devicePath, out data, len, out n, TimeOutMS);
 
-                if (data[0] > 0)
+                if (isRead && n == len && data[0] > 0)
                 {
                     return data;
                 }
@@ -121,7 +121,7 @@ namespace PatrolDeviceSDK_V2
             List<string> allFileNameList = new List<string>();
 
 
-            string newLine = Environment.NewLine;
+            string newLine = "\r\n";
             char[] chars = new char[newLine.Length];
             for (int i = 0; i < newLine.Length; i++)
             {
@@ -157,7 +157,7 @@ namespace PatrolDeviceSDK_V2
                                     if (data[0] > 0)
                                     {
                                         string temp2 = Encoding.ASCII.GetString(data);
-                                        allFileNameList.AddRange(temp2.Split(chars));
+                                        allFileNameList.AddRange(temp2.Split(chars, StringSplitOptions.RemoveEmptyEntries));
                                     }
                                 }
                             }
@@ -185,9 +185,9 @@ namespace PatrolDeviceSDK_V2
             {
                 byte[] data = new byte[len];
                 UInt32 n;
-                fileSDK.ReadDFile(devicePath, out data, len, out n, TimeOutMS);
+                bool isRead = fileSDK.ReadDFile(devicePath, out data, len, out n, TimeOutMS);
 
-                if (data[0] > 0)
+                if (isRead && n == len && data[0] > 0)
                 {
                     return data;
                 }

@@ -460,9 +460,10 @@ namespace PatrolDeviceSDK_V2
 
             uint RecordBytesNumber = 0;
 
-            // The library fills a fixed 2014-byte buffer and reports in RecordBytesNumber how many
-            // bytes it wrote; a failed call and zero bytes both end with NumberRead = 0 and null.
-            byte[] RecordBytes = new byte[2014];
+            // The library fills the buffer with up to NumberToRead records of 12 bytes (at least
+            // 2014 bytes are given) and reports in RecordBytesNumber how many bytes it wrote; a
+            // failed call and zero bytes both end with NumberRead = 0 and null.
+            byte[] RecordBytes = new byte[Math.Max(2014, NumberToRead * 12)];
             if (funcGetRecordBytes(path, StartIndex, NumberToRead, RecordBytes, out RecordBytesNumber) && RecordBytesNumber != 0)
             {
                 uint size = (uint)System.Runtime.InteropServices.Marshal.SizeOf(typeof(StickRcdAndDevID));

@@ -44,6 +44,10 @@ namespace PatrolCS.Tests
             Assert.Equal(new[] { 4321u, 4321u }, withId.Select(r => r.DeviceID));
             Assert.Equal(new[] { 0xA001u, 0x12ABCDu }, withId.Select(r => r.CardID));
             Assert.Equal(new DateTime(2024, 3, 1, 9, 30, 15), withId[1].dt);
+            DeviceFile("records.txt", Enumerable.Range(0, 200).Select(i => "2024-03-01 08:00:00," + (0xA000 + i).ToString("X8")).ToArray());
+            withId = stick.GetDeviceIDandStickRecord(path, 0, 200, out read);
+            Assert.Equal(200u, read);
+            Assert.Equal(0xA0C7u, withId[199].CardID);
 
             Assert.Equal(1u, stick.GetCrashRecordCount(path));
             Assert.Equal(new[] { new DateTime(2024, 2, 29, 23, 59, 59) }, stick.GetCrashRecord(path, 0, 30, out read));
@@ -141,7 +145,7 @@ namespace PatrolCS.Tests
         public void FileHelper_ListsReadsAndDeletesPicturesInBothFolders()
         {
             Attach();
-            DeviceFile("files/0/linknull/index.lst", "P001", "P002");
+            DeviceFile("files/0/linknull/index.lst", "P001\r", "P002\r");
             DeviceFile("files/0/linknull/P001.jpg", "JPEG1");
             DeviceFile("files/0/linknull/P002.jpg", "JPEG2");
             DeviceFile("files/0/index.lst", "AABBCCDD");
@@ -150,7 +154,7 @@ namespace PatrolCS.Tests
             FileHelper files = new FileHelper();
             string path = new StickDeviceHelper().GetDevicePath(0);
 
-            Assert.Equal(new[] { "P001", "P002" }, files.GetLinknullNoExtensionFileNames(path).Where(n => n != ""));
+            Assert.Equal(new[] { "P001", "P002" }, files.GetLinknullNoExtensionFileNames(path));
             Assert.Equal("JPEG2\n", System.Text.Encoding.ASCII.GetString(files.GetLinknullPicture(path, "P002", ".jpg")));
             Assert.Equal(new[] { "AABBCCDD0001" }, files.GetLinkNoExtensionFileNames(path).Where(n => n != ""));
             Assert.Equal("JPEG3\n", System.Text.Encoding.ASCII.GetString(files.GetLinkPicture(path, "AABBCCDD0001", ".jpg")));
