@@ -61,14 +61,14 @@ namespace GARSALIO.PatrolSDK
                 if (fileBuffer[0] > 0)
                 {
                     string content = System.Text.Encoding.ASCII.GetString(fileBuffer);
-                    String flag = Environment.NewLine;
+                    String flag = "\r\n";
                     char[] chArr = new char[flag.Length];
                     for (int j = 0; j < flag.Length; j++)
                     {
                         chArr[j] = flag[j];
                     }
 
-                    fileList = content.Split(chArr).ToList();
+                    fileList = content.Split(chArr, StringSplitOptions.RemoveEmptyEntries).ToList();
                     if (fmp == "2")
                     {
                         //short name
@@ -106,7 +106,8 @@ namespace GARSALIO.PatrolSDK
                 if (fileBuffer[0] > 0)
                 {
                     MemoryStream ms = new MemoryStream(fileBuffer);
-                    Image img = new System.Drawing.Bitmap(ms);
+                    Image img;
+                    using (Image source = new System.Drawing.Bitmap(ms)) img = new System.Drawing.Bitmap(source);
                     ms.Dispose();
                     ms.Close();
                     return img;
@@ -139,7 +140,7 @@ namespace GARSALIO.PatrolSDK
             }
 
             List<string> fileList = new List<string>();
-            String flag = Environment.NewLine;
+            String flag = "\r\n";
             char[] chArr = new char[flag.Length];
             for (int j = 0; j < flag.Length; j++) { chArr[j] = flag[j]; }
             if (rt && fileLength != 0)
@@ -169,7 +170,7 @@ namespace GARSALIO.PatrolSDK
                                     if (fileBuffer[0] > 0)
                                     {
                                         string fileSection = System.Text.Encoding.ASCII.GetString(fileBuffer);
-                                        fileList.AddRange(fileSection.Split(chArr).ToList());
+                                        fileList.AddRange(fileSection.Split(chArr, StringSplitOptions.RemoveEmptyEntries).ToList());
                                     }
                                 }
                             }
@@ -212,7 +213,8 @@ namespace GARSALIO.PatrolSDK
                 if (fileBuffer[0] > 0)
                 {
                     MemoryStream ms = new MemoryStream(fileBuffer);
-                    Image img = new System.Drawing.Bitmap(ms);
+                    Image img;
+                    using (Image source = new System.Drawing.Bitmap(ms)) img = new System.Drawing.Bitmap(source);
                     ms.Dispose();
                     ms.Close();
                     return img;

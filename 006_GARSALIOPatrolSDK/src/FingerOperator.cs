@@ -79,12 +79,12 @@ namespace GARSALIO.PatrolSDK
         public int[] GetAllFingerIndexStatusList()
         {
             int[] list = fingerSDK.GetNullFingerIndex(DevicePath);
-            if (list == null || list[0] == -1)
+            if (list == null || list.Length > 0 && list[0] == -1)
             {
                 for (int i = 0; i < 5; i++)
                 {
                     list = fingerSDK.GetNullFingerIndex(DevicePath);
-                    if (list != null && list[0] != -1)
+                    if (list != null && (list.Length == 0 || list[0] != -1))
                     {
                         break;
                     }

@@ -46,6 +46,7 @@ namespace GARSALIO.PatrolSDK
                                 break;
                             }
                         }
+                        if (!ret) return null;
                     }
                     StartRecord += ushort.Parse(recordCount.ToString());
                     listSource.AddRange(record.ToList());
@@ -119,6 +120,7 @@ namespace GARSALIO.PatrolSDK
                                 break;
                             }
                         }
+                        if (!ret) return null;
                     }
                     if (recordCount == 0)
                     {

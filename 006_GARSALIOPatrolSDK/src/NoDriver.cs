@@ -66,6 +66,7 @@ namespace GARSALIO.PatrolSDK
                 funcGetDeviceType = (Type_GetDeviceType)Invoke("GetDeviceType", typeof(Type_GetDeviceType));
                 funcGetDeviceTime = (Type_GetDeviceTime)Invoke("GetDeviceTime", typeof(Type_GetDeviceTime));
                 funcSetDeviceTime = (Type_SetDeviceTime)Invoke("SetDeviceTime", typeof(Type_SetDeviceTime));
+                funcSetDeviceTimeEx = (Type_SetDeviceTimeEx)Invoke("SetDeviceTimeEx", typeof(Type_SetDeviceTimeEx));
                 funcGetVersionString = (Type_GetVersionString)Invoke("GetVersionString", typeof(Type_GetVersionString));
                 funcGetRecordCapacity = (Type_GetRecordCapacity)Invoke("GetRecordCapacity", typeof(Type_GetRecordCapacity));
                 funcGetCrashRecordCount = (Type_GetCrashRecordCount)Invoke("GetCrashRecordCount", typeof(Type_GetCrashRecordCount));
@@ -242,11 +243,10 @@ namespace GARSALIO.PatrolSDK
         {
             byte[] path = System.Text.Encoding.ASCII.GetBytes(DevicePath);
             byte[] version = new byte[32];
-            // The export fills the 32-byte version buffer; as with the path, all 32 bytes become
-            // characters.
+            // The export fills the 32-byte version buffer; the zero bytes after the text are dropped.
             bool retvalue = funcGetVersionString(path, version);
             if (retvalue)
-                return System.Text.Encoding.ASCII.GetString(version);
+                return System.Text.Encoding.ASCII.GetString(version).TrimEnd('\0');
             else
                 return null;
         }
@@ -422,9 +422,9 @@ namespace GARSALIO.PatrolSDK
         {
             byte[] path = System.Text.Encoding.ASCII.GetBytes(DevicePath);
             uint RecordBytesNumber;
-            // The buffer has a fixed length and is not sized from NumberToRead; the export reports
-            // how many bytes it filled in RecordBytesNumber.
-            byte[] record = new byte[2014];
+            // The buffer holds NumberToRead records of 12 bytes (at least 2014 bytes); the export
+            // reports how many bytes it filled in RecordBytesNumber.
+            byte[] record = new byte[Math.Max(2014, NumberToRead * 12)];
             bool retvalue = funcGetRecordBytes(path, StartIndex, NumberToRead, record, out RecordBytesNumber);
             if (retvalue && RecordBytesNumber != 0)
             {

@@ -122,5 +122,24 @@ namespace PatrolCS.Tests
             Assert.Equal(1u, serial.EnumDeviceByProtocolAndPort(SerialPortSDK.PROTOCOL.PROTOCOL_V2, SerialPortSDK.PROTTYPE.PORTTYPE_USB));
             Assert.Equal(0u, serial.EnumDeviceByProtocolAndPort(SerialPortSDK.PROTOCOL.PROTOCOL_V3, SerialPortSDK.PROTTYPE.PORTTYPE_COM));
         }
+
+        [Fact]
+        public void NoDriverStick_SetsTheClockGivenItsParts_ReadsMoreRecordsThanTheLeastBuffer()
+        {
+            Type type = typeof(SerialPortSDK).Assembly.GetType("GARSALIO.PatrolSDK.NoDriverStick");
+            object stick = Activator.CreateInstance(type, true);
+            Func<string, object[], object> call = (name, values) => type.GetMethod(name).Invoke(stick, values);
+            Attach("00000101", 9);
+            DeviceFile("records.txt", Enumerable.Range(0, 200).Select(i => "2024-03-01 08:00:00," + (0xB000 + i).ToString("X8")).ToArray());
+            string path = (string)call("GetDevicePath", new object[] { 0u });
+            Assert.True((bool)call("SetDeviceTimeEx", new object[] { path, 2030, 1, 2, 3, 4, 5 }));
+            object[] args = { path, null };
+            Assert.True((bool)call("GetDeviceTime", args));
+            Assert.InRange(((DateTime)args[1] - new DateTime(2030, 1, 2, 3, 4, 5)).TotalSeconds, 0, 3);
+            args = new object[] { path, 0u, 200u, null };
+            Array records = (Array)call("GetDeviceIDandStickRecord", args);
+            Assert.Equal(200u, args[3]);
+            Assert.Equal(0xB0C7u, records.GetValue(199).GetType().GetField("CardID").GetValue(records.GetValue(199)));
+        }
     }
 }
