@@ -65,7 +65,7 @@ namespace PatrolCS
                 {
                     Isdel = -1;
                 }
-                if (!string.IsNullOrEmpty(strUnitID))
+                if (Isdel == 1 && !string.IsNullOrEmpty(strUnitID))
                 {
                     //删除单位
                     if (this.bllRouteUnit.DeleteRouteAppUnit(strUnitID.TrimEnd(','), RouteID) == 1)
@@ -419,6 +419,7 @@ namespace PatrolCS
                 frm_RouteItem rFrm = new frm_RouteItem(2, chlidID.TrimEnd(','), 8 - grd_Logic.Rows.Count);
                 rFrm.eventGetSelectedLogicData += new GetSelectedLogicData(frmRouteItem_eventGetSelectedLogicData);
                 rFrm.ShowDialog();
+                rFrm.Dispose();
             }
             catch (Exception ex)
             {
@@ -638,6 +639,7 @@ namespace PatrolCS
                     frm_ItemNumeric frm = new frm_ItemNumeric(int.Parse(itemId), int.Parse(unitId));
                     frm.eventUpdateNumeric += new UpdateNumeric(frmItemNumeric_eventUpdateNumeric);
                     frm.ShowDialog();
+                    frm.Dispose();
                 }
             }
             catch (Exception ex)

@@ -304,7 +304,7 @@ namespace PatrolCS
         private void grd_LineData_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
             DataGridView grd = sender as DataGridView;
-            SolidBrush hRowHeadBrush = new SolidBrush(grd.RowHeadersDefaultCellStyle.ForeColor);
+            using (SolidBrush hRowHeadBrush = new SolidBrush(grd.RowHeadersDefaultCellStyle.ForeColor))
             e.Graphics.DrawString((e.RowIndex + 1).ToString(CultureInfo.CurrentUICulture), grd.DefaultCellStyle.Font, hRowHeadBrush,
             e.RowBounds.Location.X + 3, e.RowBounds.Location.Y + 3);
         }

@@ -58,7 +58,7 @@ namespace PatrolCS
                 }
             }
 
-            if (!(_ArdPost.Count > 1))
+            if (!(_ArdPost.Count > 1) && grd_LineData.SelectedRows.Count > 0)
             {
                 _ArdPost.Clear();
                 _ArdPost.Add(int.Parse(grd_LineData.SelectedRows[0].Cells[col_id.Name].Value.ToString()));
@@ -168,14 +168,14 @@ namespace PatrolCS
 
         private void grd_CardEvent_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
-            SolidBrush hRowHeadBrush = new SolidBrush(grd_CardEvent.RowHeadersDefaultCellStyle.ForeColor);
+            using (SolidBrush hRowHeadBrush = new SolidBrush(grd_CardEvent.RowHeadersDefaultCellStyle.ForeColor))
             e.Graphics.DrawString((e.RowIndex + 1).ToString(CultureInfo.CurrentUICulture), grd_CardEvent.DefaultCellStyle.Font, hRowHeadBrush,
             e.RowBounds.Location.X + 3, e.RowBounds.Location.Y + 3);
         }
 
         private void grd_AppEvent_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
-            SolidBrush hRowHeadBrush = new SolidBrush(grd_AppEvent.RowHeadersDefaultCellStyle.ForeColor);
+            using (SolidBrush hRowHeadBrush = new SolidBrush(grd_AppEvent.RowHeadersDefaultCellStyle.ForeColor))
             e.Graphics.DrawString((e.RowIndex + 1).ToString(CultureInfo.CurrentUICulture), grd_AppEvent.DefaultCellStyle.Font, hRowHeadBrush,
             e.RowBounds.Location.X + 3, e.RowBounds.Location.Y + 3);
         }
@@ -527,6 +527,7 @@ namespace PatrolCS
             frm_RouteItem from = new frm_RouteItem(1, _ExistItemIds.TrimEnd(','), 30 - grd_Item_Info.Rows.Count);
             from.eventGetSelectedItemData += new GetSelectedItemData(frmRouteItem_eventGetSelectedItemData);
             from.ShowDialog();
+            from.Dispose();
         }
 
         private void frmRouteItem_eventGetSelectedLogicData(List<Model.logictable> lstLogic)

@@ -99,6 +99,10 @@ namespace PatrolCS.Tests
             Assert.Equal(new[] { "0000A001", "0000A002" }, Grid("grd_LineData").Rows.Cast<DataRow>().Select(r => r["CardID"].ToString()));
             Select("4");
             Assert.Equal("配电室", Grid("grd_LineData").Rows.Cast<DataRow>().Single()["CardName"]);
+
+            TreeView ticked = new TreeView { CheckBoxes = true };
+            RouteOpe.BindBaseData(ticked, "", true);
+            Assert.True(ticked.Nodes[0].Checked && ticked.Nodes[0].Nodes[0].Checked && ticked.Nodes[0].Nodes[0].Nodes[0].Checked);
         }
         /// <summary>Answers the next dialog: sets the route name (and parent) and saves.</summary>
         private void RouteDialog(string name, string parentId = null)

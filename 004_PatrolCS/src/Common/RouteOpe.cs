@@ -197,7 +197,7 @@ namespace PatrolCS.Common
                         trMain.Text = rowMain["RouteName"].ToString();
                     treeView.Nodes.Add(trMain);
                     if (SelectedNodeID != "" && rowMain["RouteID"].ToString() == SelectedNodeID) SelectedNode = trMain;
-                    BindBaseChildData(trMain, dt, SelectedNodeID);
+                    BindBaseChildData(trMain, dt, SelectedNodeID, IsChecked);
                 }
             }
             catch (Exception)
@@ -251,7 +251,7 @@ namespace PatrolCS.Common
                     trNode.Checked = IsChecked;
                     parentNode.Nodes.Add(trNode);
                     if (SelectedNodeID != "" && SelectedNodeID == rowChild["RouteID"].ToString()) SelectedNode = trNode;
-                    BindBaseChildData(trNode, dtRoute, SelectedNodeID);
+                    BindBaseChildData(trNode, dtRoute, SelectedNodeID, IsChecked);
                 }
             }
             catch (Exception)
