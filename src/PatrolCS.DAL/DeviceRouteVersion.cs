@@ -193,7 +193,6 @@ namespace PatrolCS.DAL
                 strSql.Append(" where " + sqlWhere);
             }
 
-            PatrolCS.Model.DeviceRouteVersion model = new PatrolCS.Model.DeviceRouteVersion();
             DataSet ds = DbHelper.Query(strSql.ToString());
             if (ds.Tables[0].Rows.Count > 0)
             {

@@ -132,7 +132,6 @@ namespace PatrolCS.DAL
 					new SQLiteParameter("@ID", DbType.Int32,4)			};
 			parameters[0].Value = ID;
 
-			PatrolCS.Model.eventcardinfo model=new PatrolCS.Model.eventcardinfo();
             DataSet ds = DbHelper.Query(strSql.ToString(), parameters);
 			if(ds.Tables[0].Rows.Count>0)
 			{

@@ -135,7 +135,6 @@ namespace PatrolCS.DAL
 					new SQLiteParameter("@ExceptionID", DbType.Int32,4)			};
             parameters[0].Value = ExceptionID;
 
-            PatrolCS.Model.exceptiontable model = new PatrolCS.Model.exceptiontable();
             DataSet ds = DbHelper.Query(strSql.ToString(), parameters);
             if (ds.Tables[0].Rows.Count > 0)
             {
@@ -230,19 +229,11 @@ namespace PatrolCS.DAL
                     strWhere =" AND ExceptionName LIKE '%"+ (EventName ?? "").Replace("'", "''") +"%' ";
                  }
                 StringBuilder sbsql = new StringBuilder();
-                sbsql.Append("SELECT {0} 0 AS IsChecked, exceptiontable.* FROM exceptiontable WHERE 1=1 {1} ORDER BY ExceptionID ASC LIMIT @PageSize OFFSET @Offset");
+                sbsql.Append("SELECT 0 AS IsChecked, exceptiontable.* FROM exceptiontable WHERE 1=1 {0} ORDER BY ExceptionID ASC LIMIT @PageSize OFFSET @Offset");
                 TotalNum = Convert.ToInt32(DbHelper.GetSingle("SELECT COUNT(1) FROM exceptiontable WHERE 1=1 " + strWhere));
                 PageNum = PageSize > 0 ? (TotalNum + PageSize - 1) / PageSize : 0;
-                StringBuilder sbSql = new StringBuilder();
                 SQLiteParameter[] parameters = { new SQLiteParameter("@PageSize", PageSize), new SQLiteParameter("@Offset", (PageIndex - 1) * PageSize) };
-                if (PageIndex == 1)
-                {   
-                    return DbHelper.Query(string.Format(sbsql.ToString(),"",strWhere), parameters);
-                }
-                else
-                {
-                    return DbHelper.Query(string.Format(sbsql.ToString(), "", sbSql.ToString() + strWhere), parameters);
-                }
+                return DbHelper.Query(string.Format(sbsql.ToString(), strWhere), parameters);
             }
             catch (Exception)
             {

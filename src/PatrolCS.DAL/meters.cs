@@ -177,7 +177,6 @@ namespace PatrolCS.DAL
 					new SQLiteParameter("@ID", DbType.Int32,4)			};
             parameters[0].Value = MeterID;
 
-            PatrolCS.Model.meters model = new PatrolCS.Model.meters();
             DataSet ds = DBUtility.DbHelper.Query(strSql.ToString(), parameters);
             if (ds.Tables[0].Rows.Count > 0)
             {

@@ -103,7 +103,6 @@ namespace PatrolCS.DAL
 					new SQLiteParameter("@ID", DbType.Int32,4)};
             parameters[0].Value = ID;
 
-            PatrolCS.Model.metersfinger model = new PatrolCS.Model.metersfinger();
             DataSet ds = DBUtility.DbHelper.Query(strSql.ToString(), parameters);
             if (ds.Tables[0].Rows.Count > 0)
             {

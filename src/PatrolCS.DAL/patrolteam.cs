@@ -167,7 +167,6 @@ namespace PatrolCS.DAL
 					new SQLiteParameter("@TeamID", DbType.Int32,4)			};
 			parameters[0].Value = TeamID;
 
-			PatrolCS.Model.patrolteam model=new PatrolCS.Model.patrolteam();
 			DataSet ds=DbHelper.Query(strSql.ToString(),parameters);
 			if(ds.Tables[0].Rows.Count>0)
 			{

@@ -162,7 +162,6 @@ namespace PatrolCS.DAL
 			parameters[0].Value = PatrolTeamMemberID;
 			
 
-			PatrolCS.Model.patrolteammember model=new PatrolCS.Model.patrolteammember();
 			DataSet ds=DbHelper.Query(strSql.ToString(),parameters);
 			if(ds.Tables[0].Rows.Count>0)
 			{

@@ -1775,7 +1775,7 @@ namespace PatrolCS.DAL
                 route dalRoute = new route();
                 var routes = dalRoute.GetModel(string.Format(" RouteID={0}", routeID));
                 cards dalCards = new cards(false);
-                List<PatrolCS.Model.cards> lstCardses = dalCards.GetModelList("");
+                List<PatrolCS.Model.cards> lstCardModels = dalCards.GetModelList("");
                 users dalUser = new users();
                 DataTable dtUsers = dalUser.GetList("").Tables[0];
                 planpatroluserinfo dalUserInfo = new planpatroluserinfo();
@@ -2052,7 +2052,7 @@ namespace PatrolCS.DAL
                             result.PatrolResult = "2";
                             result.EventInfo = "";
 
-                            var addressCard = lstCardses.FindAll(m => m.CardID == cardNo);
+                            var addressCard = lstCardModels.FindAll(m => m.CardID == cardNo);
                             if (addressCard != null && addressCard.Count > 0)
                             {
                                 string addressCardName = addressCard[0].CardName;
@@ -2473,7 +2473,7 @@ namespace PatrolCS.DAL
         /// <summary>
         /// 设置用户组数据
         /// </summary>
-        private void SetUserAanTeamDataTable()
+        private void SetUserAndTeamDataTable()
         {
             if (dtAllUsers == null)
             {
@@ -2500,7 +2500,7 @@ namespace PatrolCS.DAL
         /// <returns>用户名</returns>
         private string GetPlanPatrolUserName(int timeSectionId, int modelUser, out List<string> lstUserCardNo)
         {
-            SetUserAanTeamDataTable();
+            SetUserAndTeamDataTable();
             string userName = "";
             lstUserCardNo = new List<string>();
             if (modelUser == 0)
@@ -2682,14 +2682,14 @@ namespace PatrolCS.DAL
                 {
                     string strMaxNumber = dt.Rows[dt.Rows.Count - 1][0].ToString();
                     string strMinNumber = dt.Rows[0][0].ToString();
-                    string MeterNos1 = "WHERE RouteID = " + RouteID + " AND BatchNo >= " + strMinNumber + " AND BatchNo <= " + strMaxNumber + sbWhere.ToString() +
+                    string sqlWhere = "WHERE RouteID = " + RouteID + " AND BatchNo >= " + strMinNumber + " AND BatchNo <= " + strMaxNumber + sbWhere.ToString() +
                         " AND O.CardID IN (SELECT C.CardID FROM routesetting AS RS INNER JOIN cards AS C ON RS.LocusID = C.ID WHERE RS.RouteID = " + RouteID + ") " +
                         " ORDER BY BatchNo ASC, Time ASC ";
 
                     #region --根据条件警循环开始时间区间的数据--
 
                     //先查询出开始时间符合的数据
-                    DataTable dtAll = DbHelper.Query("SELECT O.*, C.ID AS ArscardID, C.CardName FROM cards AS C INNER JOIN origin AS O ON O.CardID = C.CardID " + MeterNos1).Tables[0];
+                    DataTable dtAll = DbHelper.Query("SELECT O.*, C.ID AS ArscardID, C.CardName FROM cards AS C INNER JOIN origin AS O ON O.CardID = C.CardID " + sqlWhere).Tables[0];
 
                     int datacount = 0;
                     int errorDataCount = 0;
@@ -3021,9 +3021,9 @@ namespace PatrolCS.DAL
             for (int i = 0; i < dtResult.Rows.Count; i++)
             {
                 datareportalarm model = new datareportalarm();
-                DataRow[] drArray0 = dtArscard.Select(string.Format(" CardID = '{0}' ", dtResult.Rows[i]["ArsCardNo"].ToString()), " CardID ASC ");
-                if (drArray0.Length != 0)
-                    model.AlarmAddress = drArray0[0]["CardName"].ToString();
+                DataRow[] drCards = dtArscard.Select(string.Format(" CardID = '{0}' ", dtResult.Rows[i]["ArsCardNo"].ToString()), " CardID ASC ");
+                if (drCards.Length != 0)
+                    model.AlarmAddress = drCards[0]["CardName"].ToString();
                 else
                     model.AlarmAddress = "";
                 model.AlarmPersion = dtResult.Rows[i]["UserName"].ToString();
@@ -3061,7 +3061,7 @@ namespace PatrolCS.DAL
 
         #endregion --读取报警统计--
 
-        public void GetFourSectionReport(string SearchDate, string RouteIDs, string ArscardNoes, int SearchType)
+        public void GetFourSectionReport(string SearchDate, string RouteIDs, string ArscardNos, int SearchType)
         {
             List<List<string>> Data = null;
 
@@ -3084,7 +3084,7 @@ namespace PatrolCS.DAL
                 nSize = 24 / nAreaCount;
             }
 
-            string[] allArscardNos = ArscardNoes.Split(',');
+            string[] allArscardNos = ArscardNos.Split(',');
             string arscards = "";
             foreach (string item in allArscardNos)
             {

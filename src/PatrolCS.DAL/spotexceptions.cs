@@ -110,10 +110,10 @@ namespace PatrolCS.DAL
             string[] arrException = ListRouteExceptionID.Split(',').OrderBy(x => { int id; int.TryParse(x, out id); return id; }).ToArray();
 
             string strSql = "DELETE FROM spotexceptions WHERE RouteID = {0} AND SpotID = {1} AND RouteExceptionID = {2} ";
-            string str = "";
+            string deleteSql = "";
 
-            string str2 = "";
-            int basenum = 0;
+            string renumberSql = "";
+            int deletedCount = 0;
 
             int result = 1;
 
@@ -122,29 +122,29 @@ namespace PatrolCS.DAL
                 int exceptionID;
                 if (!int.TryParse(arrException[i], out exceptionID))
                     continue;
-                str += string.Format(strSql, RouteID, ArsCardID, exceptionID) + "; ";
+                deleteSql += string.Format(strSql, RouteID, ArsCardID, exceptionID) + "; ";
                 int count = GetRecordCount(string.Format(" RouteID = {0} AND SpotID <> {1} AND RouteExceptionID = {2} ", RouteID, ArsCardID, exceptionID));
                 if (count == 0)
                 {
-                    str += string.Format("DELETE FROM routeexceptions WHERE RouteExceptionID = {0} AND RouteID = {1}; ", exceptionID, RouteID);
-                    str2 += string.Format("UPDATE routeexceptions SET RouteExceptionID = RouteExceptionID - 1 WHERE RouteID = {0} AND RouteExceptionID > {1}; ", RouteID, exceptionID - basenum);
-                    str2 += string.Format("UPDATE spotexceptions SET RouteExceptionID = RouteExceptionID - 1 WHERE RouteID = {0} AND RouteExceptionID > {1}; ", RouteID, exceptionID - basenum);
-                    basenum++;
+                    deleteSql += string.Format("DELETE FROM routeexceptions WHERE RouteExceptionID = {0} AND RouteID = {1}; ", exceptionID, RouteID);
+                    renumberSql += string.Format("UPDATE routeexceptions SET RouteExceptionID = RouteExceptionID - 1 WHERE RouteID = {0} AND RouteExceptionID > {1}; ", RouteID, exceptionID - deletedCount);
+                    renumberSql += string.Format("UPDATE spotexceptions SET RouteExceptionID = RouteExceptionID - 1 WHERE RouteID = {0} AND RouteExceptionID > {1}; ", RouteID, exceptionID - deletedCount);
+                    deletedCount++;
                 }
             }
 
-            if (result == 1 && str != "")
+            if (result == 1 && deleteSql != "")
             {
-                int rows = DbHelper.ExecuteSql(str);
+                int rows = DbHelper.ExecuteSql(deleteSql);
                 if (rows > 0)
                     result = 1;
                 else
                     result = -1;
             }
 
-            if (result == 1 && !string.IsNullOrEmpty(str2))
+            if (result == 1 && !string.IsNullOrEmpty(renumberSql))
             {
-                DbHelper.ExecuteSql(str2);
+                DbHelper.ExecuteSql(renumberSql);
             }
 
             if (result == 1)
@@ -167,7 +167,6 @@ namespace PatrolCS.DAL
             parameters[0].Value = RouteID;
             parameters[1].Value = SpotID;
             parameters[2].Value = RouteExceptionID;
-            PatrolCS.Model.spotexceptions model = new PatrolCS.Model.spotexceptions();
             DataSet ds = DbHelper.Query(strSql.ToString(), parameters);
             if (ds.Tables[0].Rows.Count > 0)
             {

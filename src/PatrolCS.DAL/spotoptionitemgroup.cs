@@ -153,7 +153,6 @@ namespace PatrolCS.DAL
 					new SQLiteParameter("@SpotOptionItemGroupID", DbType.Int32,4)			};
 			parameters[0].Value = SpotOptionItemGroupID;
 			
-			PatrolCS.Model.spotoptionitemgroup model=new PatrolCS.Model.spotoptionitemgroup();
 			DataSet ds=DbHelper.Query(strSql.ToString(),parameters);
 			if(ds.Tables[0].Rows.Count>0)
 			{
@@ -312,42 +311,42 @@ namespace PatrolCS.DAL
 
             if (result == 1)
             {
-                string[] arylgcid = ToIdList(lstAppLogicID).Split(',').OrderBy(x => int.Parse(x)).ToArray();
+                string[] arrLogicID = ToIdList(lstAppLogicID).Split(',').OrderBy(x => int.Parse(x)).ToArray();
 
-                string str = string.Empty;
-                string str2 = string.Empty;
+                string deleteSql = string.Empty;
+                string renumberSql = string.Empty;
 
-                int basenum = 0;
+                int deletedCount = 0;
                 List<int> lstRenumbered = new List<int>();//其后的选项序号前移，逻辑项目的默认选项随之前移
 
-                for (int i = 0; i < arylgcid.Length; i++)
+                for (int i = 0; i < arrLogicID.Length; i++)
                 {
                     int logicID;
-                    if (!int.TryParse(arylgcid[i], out logicID))
+                    if (!int.TryParse(arrLogicID[i], out logicID))
                         continue;
                     int count = GetRecordCount(string.Format(" RouteID = {0} AND RouteLogicItemID = {2} ", RouteID, AppItemID, logicID));
                     if (count == 0)
                     {
-                        str += string.Format("DELETE FROM routelogicitems WHERE RouteLogicItemID = {0} AND RouteID = {1}; ", logicID, RouteID);
-                        str2 += string.Format("UPDATE routelogicitems SET RouteLogicItemID = RouteLogicItemID - 1 WHERE RouteLogicItemID > {0} AND RouteID = {1}; ", logicID - basenum, RouteID);
-                        str2 += string.Format("UPDATE spotoptionitemgroup SET RouteLogicItemID = RouteLogicItemID - 1 WHERE RouteLogicItemID > {0} AND RouteID = {1}; ", logicID - basenum, RouteID);
-                        lstRenumbered.Add(logicID - basenum);
-                        basenum++;
+                        deleteSql += string.Format("DELETE FROM routelogicitems WHERE RouteLogicItemID = {0} AND RouteID = {1}; ", logicID, RouteID);
+                        renumberSql += string.Format("UPDATE routelogicitems SET RouteLogicItemID = RouteLogicItemID - 1 WHERE RouteLogicItemID > {0} AND RouteID = {1}; ", logicID - deletedCount, RouteID);
+                        renumberSql += string.Format("UPDATE spotoptionitemgroup SET RouteLogicItemID = RouteLogicItemID - 1 WHERE RouteLogicItemID > {0} AND RouteID = {1}; ", logicID - deletedCount, RouteID);
+                        lstRenumbered.Add(logicID - deletedCount);
+                        deletedCount++;
                     }
                 }
 
-                if (result == 1 && !string.IsNullOrEmpty(str))
+                if (result == 1 && !string.IsNullOrEmpty(deleteSql))
                 {
-                    int rows = DbHelper.ExecuteSql(str);
+                    int rows = DbHelper.ExecuteSql(deleteSql);
                     if (rows > 0)
                         result = 1;
                     else
                         result = -1;
                 }
 
-                if (result == 1 && !string.IsNullOrEmpty(str2))
+                if (result == 1 && !string.IsNullOrEmpty(renumberSql))
                 {
-                    DbHelper.ExecuteSql(str2);
+                    DbHelper.ExecuteSql(renumberSql);
                     foreach (int renumbered in lstRenumbered)
                         DbHelper.ExecuteSql("UPDATE checkitemforspot SET DefaultValue = DefaultValue - 1 WHERE ItemType = 1 AND DefaultValue > @RouteLogicItemID AND RouteID = @RouteID",
                             new SQLiteParameter("@RouteLogicItemID", renumbered), new SQLiteParameter("@RouteID", RouteID));
