@@ -355,7 +355,7 @@ namespace PatrolCS
         {
             try
             {
-                grd_CardEvent.DataSource = new BLL.spotexceptions().GetArdCardException(int.Parse(tv_Menu.SelectedNode.Tag.ToString()), SelectedSpotID()).Tables[0];
+                grd_CardEvent.DataSource = new BLL.spotexceptions().GetArsCardException(int.Parse(tv_Menu.SelectedNode.Tag.ToString()), SelectedSpotID()).Tables[0];
             }
             catch (Exception)
             {

@@ -26,9 +26,9 @@ namespace PatrolCS.BLL
         {
             return dal.Delete(ListRouteExceptionID, RouteID, ArsCardID);
         }
-        public System.Data.DataSet GetArdCardException(int RouteID, int ArsCardID)
+        public System.Data.DataSet GetArsCardException(int RouteID, int ArsCardID)
         {
-            return dal.GetArdCardException(RouteID, ArsCardID);
+            return dal.GetArsCardException(RouteID, ArsCardID);
         }
         #endregion  成员方法
     }

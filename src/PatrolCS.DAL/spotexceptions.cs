@@ -261,7 +261,7 @@ namespace PatrolCS.DAL
         }
         #endregion
 
-        public DataSet GetArdCardException(int RouteID, int ArsCardID)
+        public DataSet GetArsCardException(int RouteID, int ArsCardID)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("SELECT 0 AS IsChecked, E.ExceptionID, E.ExceptionName, CE.RouteExceptionID, CE.SpotID, CE.RouteID, CE.Orders FROM spotexceptions AS CE ");

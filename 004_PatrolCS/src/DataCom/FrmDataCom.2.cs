@@ -247,7 +247,7 @@ namespace PatrolCS.DataCom
                             // RouteExceptionID values become the spot's event list and must fit in
                             // a ushort.
                             int intArsClass_id = int.Parse(dtData.Rows[i]["ID"].ToString());
-                            DataTable dtArdClass = new PatrolCS.BLL.spotexceptions().GetArdCardException(intRouteID, intArsClass_id).Tables[0];
+                            DataTable dtArdClass = new PatrolCS.BLL.spotexceptions().GetArsCardException(intRouteID, intArsClass_id).Tables[0];
                             spotInfo.EventList = new ushort[dtArdClass.Rows.Count];
                             if (dtArdClass.Rows.Count > 0)
                             {

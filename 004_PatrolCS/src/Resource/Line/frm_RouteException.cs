@@ -60,7 +60,7 @@ namespace PatrolCS.Resource.Line
                 }
                 foreach (int spotID in spotIDs)
                 {
-                    DataTable dtSpot = bllSpot.GetArdCardException(routeID, spotID).Tables[0];
+                    DataTable dtSpot = bllSpot.GetArsCardException(routeID, spotID).Tables[0];
                     if (dtSpot.Rows.Count >= 15 || dtSpot.Select("RouteExceptionID = " + _RouteExceptionID).Length > 0) continue;
                     Model.spotexceptions model = new Model.spotexceptions();
                     model.RouteID = routeID;
