@@ -48,7 +48,7 @@ namespace PatrolDeviceSDK_V2
         {
             [MarshalAs(UnmanagedType.U2)]
             public UInt16 index;                                //巡检员索引
-        [MarshalAs( UnmanagedType.ByValArray , SizeConst=16)]
+        [MarshalAs( UnmanagedType.ByValArray , SizeConst=MAX_INSPECTOR_NAME_LEN)]
             public byte[] Name;                                 //巡检员姓名
             [MarshalAs(UnmanagedType.U4)]
             public UInt32 CardNumber;                           //巡检员卡号
@@ -64,9 +64,9 @@ namespace PatrolDeviceSDK_V2
             public UInt16 index;                                     //点位索引
             public UInt16 isFingerCheck;                             //点位类型
             public UInt32 CardNumber;                                //点位卡号
-        [MarshalAs( UnmanagedType.ByValArray, SizeConst = 20)]
+        [MarshalAs( UnmanagedType.ByValArray, SizeConst = MAX_SPOT_NAME_LEN)]
             public byte[] name;                 //点位名称
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 15)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_SPOT_EVENT_NUM)]
             public UInt16[] Event;   //事件列表
         }
 
@@ -302,9 +302,7 @@ namespace PatrolDeviceSDK_V2
             byte[] Path;
             UInt32 ReadNumber;
             UInt32 NumberToRead = 80;
-            UInt32 count = 0;
             records = new GPSRECORD[1];
-            count = 0;
             IntPtr infs = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GPSRECORDINFO)) * (int)NumberToRead);
 
             if (infs != IntPtr.Zero)
@@ -551,7 +549,7 @@ namespace PatrolDeviceSDK_V2
             bool retVal = false;
             byte[] Path = Encoding.ASCII.GetBytes(DevicePath);
             byte[] temp = Encoding.GetEncoding(936).GetBytes(InspectorInfo.name);
-            if (temp.Length <= MAX_SPOT_EVENT_NUM)
+            if (temp.Length < MAX_INSPECTOR_NAME_LEN)
             {
                 IntPtr ptr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(INSPECTORINFO)));
                 INSPECTORINFO info = (INSPECTORINFO)Marshal.PtrToStructure(ptr, typeof(INSPECTORINFO));
@@ -621,9 +619,7 @@ namespace PatrolDeviceSDK_V2
             byte[] Path = Encoding.ASCII.GetBytes(DevicePath);
             SPOTINFO info = new SPOTINFO();
             info.index = index;
-            UInt32 count;
-            count = funcGetSpotInfo(Path, ref info);
-            if (count != 0)
+            if (funcGetSpotInfo(Path, ref info) != 0)
             {
                 if ((info.isFingerCheck & 1) == 1)
                     SpotInfo.isFingerCheck = true;
@@ -698,9 +694,7 @@ namespace PatrolDeviceSDK_V2
             byte[] Path;
             UInt32 ReadNumber;
             UInt32 NumberToRead = 80;
-            UInt32 count = 0;
             records = new RECORD[1];
-            count = 0;
             IntPtr infs = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(RECORDINFO)) * (int)NumberToRead);
 
             if (infs != IntPtr.Zero)

@@ -46,10 +46,10 @@ namespace PatrolDeviceSDK_V2
         public string[] GetLinknullNoExtensionFileNames(string devicePath)
         {
             //no extension file names
-            string NoExtFileNames = LinknullDir + "index.lst";
+            string indexFileName = LinknullDir + "index.lst";
 
             UInt32 len;
-            if (fileSDK.GetDFileInfo(devicePath, NoExtFileNames, out len) && len != 0)
+            if (fileSDK.GetDFileInfo(devicePath, indexFileName, out len) && len != 0)
             {
                 byte[] data = new byte[len];
                 UInt32 n;
@@ -59,12 +59,7 @@ namespace PatrolDeviceSDK_V2
                 {
                     string result = Encoding.ASCII.GetString(data);
 
-                    string newLine = "\r\n";
-                    char[] chars = new char[newLine.Length];
-                    for (int i = 0; i < newLine.Length; i++)
-                    {
-                        chars[i] = newLine[i];
-                    }
+                    char[] chars = "\r\n".ToCharArray();
 
                     return result.Split(chars, StringSplitOptions.RemoveEmptyEntries);
                 }
@@ -113,20 +108,15 @@ namespace PatrolDeviceSDK_V2
         /// <returns>文件名数组</returns>
         public string[] GetLinkNoExtensionFileNames(string devicePath)
         {
-            string c = RootDir + "index.lst";
+            string indexFileName = RootDir + "index.lst";
             UInt32 len;
-            bool isGotINX = fileSDK.GetDFileInfo(devicePath, c, out len);
+            bool isGotINX = fileSDK.GetDFileInfo(devicePath, indexFileName, out len);
 
             //All file names exiting in the rooDir 
             List<string> allFileNameList = new List<string>();
 
 
-            string newLine = "\r\n";
-            char[] chars = new char[newLine.Length];
-            for (int i = 0; i < newLine.Length; i++)
-            {
-                chars[i] = newLine[i];
-            }
+            char[] chars = "\r\n".ToCharArray();
 
             if (isGotINX &&  len != 0)
             {
@@ -139,16 +129,16 @@ namespace PatrolDeviceSDK_V2
                     string result = Encoding.ASCII.GetString(data);
                     if (!string.IsNullOrEmpty(result))
                     {
-                        string[] tempResult = result.Split(chars);
-                        for (int j = 0; j < tempResult.Length; j++)
+                        string[] folders = result.Split(chars);
+                        for (int j = 0; j < folders.Length; j++)
                         {
-                            string s = tempResult[j];
+                            string folder = folders[j];
 
-                            if (!string.IsNullOrEmpty(s))
+                            if (!string.IsNullOrEmpty(folder))
                             {
-                                c = RootDir + s + "/index.lst";
+                                indexFileName = RootDir + folder + "/index.lst";
                                 len = 0;
-                                isGotINX = fileSDK.GetDFileInfo(devicePath, c, out len);
+                                isGotINX = fileSDK.GetDFileInfo(devicePath, indexFileName, out len);
                                 if ( isGotINX&& len != 0)
                                 {
                                     data = new byte[len];
@@ -156,8 +146,8 @@ namespace PatrolDeviceSDK_V2
                                     fileSDK.ReadDFile(devicePath, out data, len, out n, TimeOutMS);
                                     if (data[0] > 0)
                                     {
-                                        string temp2 = Encoding.ASCII.GetString(data);
-                                        allFileNameList.AddRange(temp2.Split(chars, StringSplitOptions.RemoveEmptyEntries));
+                                        string names = Encoding.ASCII.GetString(data);
+                                        allFileNameList.AddRange(names.Split(chars, StringSplitOptions.RemoveEmptyEntries));
                                     }
                                 }
                             }
@@ -219,18 +209,12 @@ namespace PatrolDeviceSDK_V2
                 targetFileName = LinknullDir + fileNameNoExtension + imgExtension;
             }
 
-            bool result = false;
-            result = fileSDK.DeleteDFile(devicePath, targetFileName);
-
-            return result;
+            return fileSDK.DeleteDFile(devicePath, targetFileName);
         }
 
         public bool DeleteAllFile(string devicePath)
         {
-            bool result = false;
-            result = fileSDK.DeleteDFile(devicePath, "delete all");
-
-            return result;
+            return fileSDK.DeleteDFile(devicePath, "delete all");
         }
     }
 }

@@ -42,10 +42,7 @@ namespace PatrolDeviceSDK_V2
             byte[] _DevicePath = Encoding.ASCII.GetBytes(DevicePath);
             byte[] _FilePath = Encoding.ASCII.GetBytes(FilePath + "\0");
             byte[] origShortNameOut = new byte[16];
-            uint origFileLength;
-            bool result = funcGetDFileInfo(_DevicePath, _FilePath, origShortNameOut, out origFileLength);
-            FileLength = origFileLength;
-            return result;
+            return funcGetDFileInfo(_DevicePath, _FilePath, origShortNameOut, out FileLength);
         }
 
         /// <summary>
@@ -61,10 +58,7 @@ namespace PatrolDeviceSDK_V2
         {
             byte[] _DevicePath = Encoding.ASCII.GetBytes(DevicePath);
             buffer = new byte[nNumberOfBytesToRead];
-            uint nNumberOfBytes;
-            bool result = funcReadDFile(_DevicePath, buffer, nNumberOfBytesToRead, out nNumberOfBytes, TimeOutMS);
-            NumberOfBytesRead = nNumberOfBytes;
-            return result;
+            return funcReadDFile(_DevicePath, buffer, nNumberOfBytesToRead, out NumberOfBytesRead, TimeOutMS);
         }
 
         /// <summary>

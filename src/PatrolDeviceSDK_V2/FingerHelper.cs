@@ -38,9 +38,7 @@ namespace PatrolDeviceSDK_V2
                 UInt32 fingerLen = (UInt32)fingerData.Length;
                 UInt32 fingerOut = 0;
 
-                bool ret = fingerSDK.GetFingerprintStatus(devicePath, fingerData, fingerLen, out fingerOut);
-
-                return ret;
+                return fingerSDK.GetFingerprintStatus(devicePath, fingerData, fingerLen, out fingerOut);
             }
 
             return false;
@@ -56,10 +54,7 @@ namespace PatrolDeviceSDK_V2
         /// <returns></returns>
         public bool GetFingerData(uint fingerIndex, out byte[] fingerData, string devicePath)
         {
-            bool ret = fingerSDK.GetFingerprintPattern(devicePath, fingerIndex, out fingerData);
-
-            return ret;
-
+            return fingerSDK.GetFingerprintPattern(devicePath, fingerIndex, out fingerData);
         }
 
         /// <summary>

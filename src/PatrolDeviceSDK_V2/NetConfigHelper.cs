@@ -64,7 +64,6 @@ namespace PatrolDeviceSDK_V2
         /// </summary>
         public bool SetNetConfig(string devicePath, string url, ushort port, string AccessPoint, string UserName, string password)
         {
-            bool ret = false;
             byte[] path = System.Text.Encoding.ASCII.GetBytes(devicePath);
             byte[] b_url = System.Text.Encoding.ASCII.GetBytes(url + "\0");
 
@@ -80,8 +79,7 @@ namespace PatrolDeviceSDK_V2
             byte[] b_null2 = System.Text.Encoding.ASCII.GetBytes("\0");
             byte[] b_null3 = System.Text.Encoding.ASCII.GetBytes("\0");
 
-            ret = funcSetNetConfig(path, b_url, port, b_AccessPoint, b_UserName, b_password, b_ipmode, b_null1, b_null2, b_null3);
-            return ret;
+            return funcSetNetConfig(path, b_url, port, b_AccessPoint, b_UserName, b_password, b_ipmode, b_null1, b_null2, b_null3);
         }
         #endregion
 
@@ -103,7 +101,6 @@ namespace PatrolDeviceSDK_V2
             // Same encoding as SetNetConfig, with DHCP and empty ip, mask and gateway, plus the
             // authentication and encryption names sent NUL-terminated, e.g. "WPA-PSK" and "TKIP"
             // become the 8- and 5-byte buffers "WPA-PSK\0" and "TKIP\0".
-            bool ret = false;
             byte[] path = System.Text.Encoding.ASCII.GetBytes(DevicePath);
             byte[] b_url = System.Text.Encoding.ASCII.GetBytes(url + "\0");                         // URL property
 
@@ -119,9 +116,7 @@ namespace PatrolDeviceSDK_V2
             byte[] b_auth = System.Text.Encoding.ASCII.GetBytes(auth + "\0");
             byte[] b_encry = System.Text.Encoding.ASCII.GetBytes(encry + "\0");
 
-            ret = funcSetNetConfig2(path, b_url, port, b_ap, b_user, b_pwd, b_ipmode, b_null1, b_null2, b_null3, b_auth, b_encry);
-
-            return ret;
+            return funcSetNetConfig2(path, b_url, port, b_ap, b_user, b_pwd, b_ipmode, b_null1, b_null2, b_null3, b_auth, b_encry);
         }
         #endregion
 
@@ -133,11 +128,9 @@ namespace PatrolDeviceSDK_V2
         {
             // The byte count sent is info.Length, so the whole array is passed as the MAC data; a
             // null array throws NullReferenceException before the native call.
-            bool ret = false;
             byte[] path = System.Text.Encoding.ASCII.GetBytes(devicePath);
 
-            ret = funcSetMacAddress(path, info, (uint)info.Length);
-            return ret;
+            return funcSetMacAddress(path, info, (uint)info.Length);
         }
         #endregion
 
@@ -149,12 +142,9 @@ namespace PatrolDeviceSDK_V2
         {
             // As in SetMacAddress, the caller-built info array is sent unchanged with info.Length
             // as its size; this method builds nothing into it.
-            bool ret = false;
             byte[] path = System.Text.Encoding.ASCII.GetBytes(devicePath);
 
-            ret = funcSetNetworkInfo(path, info, (uint)info.Length);
-
-            return ret;
+            return funcSetNetworkInfo(path, info, (uint)info.Length);
         }
         #endregion
 
@@ -203,7 +193,6 @@ namespace PatrolDeviceSDK_V2
             // These strings are encoded with an appended NUL, as SetNetConfig's are, so the
             // library reads each one up to its end; a null string goes as an empty one. MAC goes
             // through with no length argument.
-            bool ret = false;
             byte[] path = System.Text.Encoding.ASCII.GetBytes(devicePath);
 
             byte[] addr_or_url = System.Text.Encoding.ASCII.GetBytes(AddrOrURL + "\0");
@@ -217,9 +206,8 @@ namespace PatrolDeviceSDK_V2
             byte[] submask = System.Text.Encoding.ASCII.GetBytes(mask + "\0");
             byte[] gw = System.Text.Encoding.ASCII.GetBytes(gateway + "\0");
 
-            ret = funcSetNetworkModuleInfo(path, ModuleType, addr_or_url, port,
+            return funcSetNetworkModuleInfo(path, ModuleType, addr_or_url, port,
                 apName, userName, password, IsDHCP, local_IP, submask, gw, MAC);
-            return ret;
         }
         #endregion
 

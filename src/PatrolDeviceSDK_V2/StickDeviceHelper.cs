@@ -193,8 +193,7 @@ namespace PatrolDeviceSDK_V2
             // The ID is the export's return value itself; this method reports no separate success
             // flag.
             byte[] path = System.Text.Encoding.ASCII.GetBytes(DevicePath);
-            uint ID = funcGetDeviceID(path);
-            return ID;
+            return funcGetDeviceID(path);
         }
 
         /// <summary>
@@ -221,7 +220,7 @@ namespace PatrolDeviceSDK_V2
             {
                 // The six fields are combined as given, so a value out of range, such as month 0,
                 // makes the DateTime constructor throw ArgumentOutOfRangeException.
-                dt = new DateTime((int)year, (int)month, (int)day, (int)hour, (int)minute, (int)second);
+                dt = new DateTime(year, month, day, hour, minute, second);
                 return true;
             }
             else
@@ -469,7 +468,7 @@ namespace PatrolDeviceSDK_V2
                 uint size = (uint)System.Runtime.InteropServices.Marshal.SizeOf(typeof(StickRcdAndDevID));
                 // Only whole records count: 36 bytes give 3 records of 12, and 40 bytes also give
                 // 3, the last 4 bytes being ignored.
-                NumberRead = (uint)(RecordBytesNumber / size);
+                NumberRead = RecordBytesNumber / size;
 
                 StickRecordAndDeviceID[] dt = new StickRecordAndDeviceID[NumberRead];
                 for (uint i = 0; i < NumberRead; ++i)
