@@ -344,35 +344,30 @@ namespace PatrolCS
         /// </summary>
         private void GridSetCheckedBox()
         {
-            if (this.ckbHeader != null) { this.ckbHeader = null; }
             this.ckbHeader = new PatrolCS.Common.DataGridviewCheckboxHeaderCell();
             this.ckbHeader.Value = string.Empty;
             this.ckbHeader.dataGrid = this.grd_LineData;
             this.ckbHeader.OnCheckBoxClicked += new PatrolCS.Common.CheckBoxClickedHandler(this.ckbHeader.cbHeader_OnCheckBoxClicked);
             this.grd_LineData.Columns[0].HeaderCell = ckbHeader;
 
-            if (this.ckbCardEventHeader != null) { this.ckbCardEventHeader = null; }
             this.ckbCardEventHeader = new PatrolCS.Common.DataGridviewCheckboxHeaderCell();
             this.ckbCardEventHeader.Value = string.Empty;
             this.ckbCardEventHeader.dataGrid = this.grd_CardEvent;
             this.ckbCardEventHeader.OnCheckBoxClicked += new PatrolCS.Common.CheckBoxClickedHandler(this.ckbCardEventHeader.cbHeader_OnCheckBoxClicked);
             this.grd_CardEvent.Columns[0].HeaderCell = ckbCardEventHeader;
 
-            if (this.ckbAppEventHeader != null) { this.ckbAppEventHeader = null; }
             this.ckbAppEventHeader = new PatrolCS.Common.DataGridviewCheckboxHeaderCell();
             this.ckbAppEventHeader.Value = string.Empty;
             this.ckbAppEventHeader.dataGrid = this.grd_AppEvent;
             this.ckbAppEventHeader.OnCheckBoxClicked += new PatrolCS.Common.CheckBoxClickedHandler(this.ckbAppEventHeader.cbHeader_OnCheckBoxClicked);
             this.grd_AppEvent.Columns[0].HeaderCell = ckbAppEventHeader;
 
-            if (this.ckbItemHeader != null) { this.ckbItemHeader = null; }
             this.ckbItemHeader = new PatrolCS.Common.DataGridviewCheckboxHeaderCell();
             this.ckbItemHeader.Value = string.Empty;
             this.ckbItemHeader.dataGrid = this.grd_Item_Info;
             this.ckbItemHeader.OnCheckBoxClicked += new PatrolCS.Common.CheckBoxClickedHandler(this.ckbItemHeader.cbHeader_OnCheckBoxClicked);
             this.grd_Item_Info.Columns[0].HeaderCell = ckbItemHeader;
 
-            if (this.ckbLogicHeader != null) { this.ckbLogicHeader = null; }
             this.ckbLogicHeader = new PatrolCS.Common.DataGridviewCheckboxHeaderCell();
             this.ckbLogicHeader.Value = string.Empty;
             this.ckbLogicHeader.dataGrid = this.grd_Logic;
@@ -411,12 +406,12 @@ namespace PatrolCS
                     return;
                 }
 
-                string chlidID = "";
+                string _ExistLogicIds = "";
                 for (int i = 0; i < this.grd_Logic.Rows.Count; i++)
                 {
-                    chlidID += grd_Logic.Rows[i].Cells[col_LogicID.Name].Value.ToString() + ",";
+                    _ExistLogicIds += grd_Logic.Rows[i].Cells[col_LogicID.Name].Value.ToString() + ",";
                 }
-                frm_RouteItem rFrm = new frm_RouteItem(2, chlidID.TrimEnd(','), 8 - grd_Logic.Rows.Count);
+                frm_RouteItem rFrm = new frm_RouteItem(2, _ExistLogicIds.TrimEnd(','), 8 - grd_Logic.Rows.Count);
                 rFrm.eventGetSelectedLogicData += new GetSelectedLogicData(frmRouteItem_eventGetSelectedLogicData);
                 rFrm.ShowDialog();
                 rFrm.Dispose();
@@ -436,7 +431,7 @@ namespace PatrolCS
                 if (grd_Logic.Rows.Count == 0) { return; }
                 grd_Logic.EndEdit();
                 string strLogicIDs = "";
-                int RoutID = int.Parse(tv_Menu.SelectedNode.Tag.ToString());
+                int RouteID = int.Parse(tv_Menu.SelectedNode.Tag.ToString());
                 int SpotID = int.Parse(grd_LineData.SelectedRows[0].Cells[this.col_id.Name].Value.ToString());
                 int ItemID = int.Parse(grd_Item_Info.SelectedRows[0].Cells[this.col_AppItemID.Name].Value.ToString());
 
@@ -454,9 +449,9 @@ namespace PatrolCS
                 if (Checked_Count == 0) { PublicCS.MessageError(PublicCS.GetControlTxt("Common", "SureDelete")); return; }
                 if (PublicCS.MessageYesNo(string.Format(PublicCS.GetControlTxt("Common", "DeleteSelectedData"), Checked_Count)) == false) { return; }
 
-                if (this.bllSpotoption.DeleteItemLogic(ItemID, RoutID, SpotID, strLogicIDs.TrimEnd(',')) == 1)
+                if (this.bllSpotoption.DeleteItemLogic(ItemID, RouteID, SpotID, strLogicIDs.TrimEnd(',')) == 1)
                 {
-                    UpdateRouteMeterVersion(RoutID);
+                    UpdateRouteMeterVersion(RouteID);
                     GetLogicData();
                     PublicCS.MessageInfo(PublicCS.GetControlTxt("Common", "OpeSuccess"));
                 }

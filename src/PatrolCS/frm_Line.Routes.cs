@@ -192,9 +192,9 @@ namespace PatrolCS
                 PublicCS.MessageError(string.Format(PublicCS.GetControlTxt("Route", "NotAddCardInAllRoute"), tv_Menu.Nodes[0].Text));
                 return;
             }
-            frm_RouteCard from = new frm_RouteCard(int.Parse(tv_Menu.SelectedNode.Tag.ToString()));
-            from.eventUpdRoutCardData += new UpdRoutCardData(frmRouteCard_eventUpdRoutCardData);
-            from.ShowDialog();
+            frm_RouteCard frmRouteCard = new frm_RouteCard(int.Parse(tv_Menu.SelectedNode.Tag.ToString()));
+            frmRouteCard.eventUpdRoutCardData += new UpdRoutCardData(frmRouteCard_eventUpdRoutCardData);
+            frmRouteCard.ShowDialog();
         }
 
         private void frmRouteCard_eventUpdRoutCardData()
@@ -388,8 +388,8 @@ namespace PatrolCS
                 return;
             }
             int _RouteID = int.Parse(tv_Menu.SelectedNode.Tag.ToString());
-            frm_RouteException from = new frm_RouteException(0, _RouteID, new List<int>());
-            if (from.ShowDialog() == DialogResult.OK)
+            frm_RouteException frmRouteException = new frm_RouteException(0, _RouteID, new List<int>());
+            if (frmRouteException.ShowDialog() == DialogResult.OK)
             {
                 UpdateRouteMeterVersion(_RouteID);
                 BindAppException();

@@ -32,9 +32,9 @@ namespace PatrolCS
         {
             if (!PublicCS.IsHasPermission(FMenuName, "Add_Event", tlBtn_Add.Text)) return;
 
-            int _RoteLevel = (int)tv_Menu.SelectedNode.Level;
+            int _RouteLevel = tv_Menu.SelectedNode.Level;
 
-            if (_RoteLevel == 0)
+            if (_RouteLevel == 0)
             {
                 PublicCS.MessageError(string.Format(PublicCS.GetControlTxt("Route", "NotAddEventInAllRoute"), tv_Menu.SelectedNode.Text));
                 return;
@@ -46,7 +46,7 @@ namespace PatrolCS
             }
 
             grd_LineData.EndEdit();
-            List<int> _ArdPost = new List<int>();
+            List<int> _SpotIDs = new List<int>();
 
             for (int i = 0; i < grd_LineData.Rows.Count; i++)
             {
@@ -54,55 +54,55 @@ namespace PatrolCS
 
                 if (_IsCheck == "1")
                 {
-                    _ArdPost.Add(int.Parse(grd_LineData.Rows[i].Cells[col_id.Name].Value.ToString()));
+                    _SpotIDs.Add(int.Parse(grd_LineData.Rows[i].Cells[col_id.Name].Value.ToString()));
                 }
             }
 
-            if (!(_ArdPost.Count > 1) && grd_LineData.SelectedRows.Count > 0)
+            if (!(_SpotIDs.Count > 1) && grd_LineData.SelectedRows.Count > 0)
             {
-                _ArdPost.Clear();
-                _ArdPost.Add(int.Parse(grd_LineData.SelectedRows[0].Cells[col_id.Name].Value.ToString()));
+                _SpotIDs.Clear();
+                _SpotIDs.Add(int.Parse(grd_LineData.SelectedRows[0].Cells[col_id.Name].Value.ToString()));
             }
 
-            if (_ArdPost.Count == 0)
+            if (_SpotIDs.Count == 0)
             {
                 PublicCS.MessageError(PublicCS.GetControlTxt("Route", "SelectedArdCard"));
                 return;
             }
 
             int _RouteID = int.Parse(tv_Menu.SelectedNode.Tag.ToString());
-            if (_ArdPost.Count == 1)
+            if (_SpotIDs.Count == 1)
             {
-                if (grd_CardEvent.Rows.Count >= 15)
+                if (grd_CardEvent.Rows.Count >= EventDeviceHelper.MAX_SPOT_EVENT_NUM)
                 {
-                    PublicCS.MessageError(string.Format(PublicCS.GetControlTxt("Route", "BindExceptionCount"), 15));
+                    PublicCS.MessageError(string.Format(PublicCS.GetControlTxt("Route", "BindExceptionCount"), EventDeviceHelper.MAX_SPOT_EVENT_NUM));
                     return;
                 }
             }
 
-            int _Count = 15 - grd_CardEvent.Rows.Count;
+            int _Count = EventDeviceHelper.MAX_SPOT_EVENT_NUM - grd_CardEvent.Rows.Count;
 
-            if (_ArdPost.Count > 1)
+            if (_SpotIDs.Count > 1)
             {
-                _Count = 15;
+                _Count = EventDeviceHelper.MAX_SPOT_EVENT_NUM;
             }
 
             if (_Count < 0)
                 _Count = 0;
 
-            frm_RouteException from = new frm_RouteException(_Count, _RouteID,_ArdPost);
-            if (from.ShowDialog() == DialogResult.OK)
+            frm_RouteException frmRouteException = new frm_RouteException(_Count, _RouteID,_SpotIDs);
+            if (frmRouteException.ShowDialog() == DialogResult.OK)
             {
                 UpdateRouteMeterVersion(_RouteID);
                 BindAppException();
                 BindArsCardEvent();
                 BindLineData();
-                if (_ArdPost != null && _ArdPost.Count > 0)
+                if (_SpotIDs != null && _SpotIDs.Count > 0)
                 {
                     for (int i = 0; i < grd_LineData.Rows.Count; i++)
                     {
-                        int _ArxPostid = int.Parse(grd_LineData.Rows[i].Cells[col_id.Name].Value.ToString().Trim());
-                        if (_ArdPost.Contains(_ArxPostid))
+                        int _SpotID = int.Parse(grd_LineData.Rows[i].Cells[col_id.Name].Value.ToString().Trim());
+                        if (_SpotIDs.Contains(_SpotID))
                             grd_LineData.Rows[i].Cells[col_IsChecked.Name].Value = "1";
                     }
                 }
@@ -199,7 +199,7 @@ namespace PatrolCS
                 {
                     if (grd_CardEvent.Rows[i].Cells[col_IsCheck_Event.Name].Value.ToString() == "1")
                     {
-                        lst.Add((int)grd_CardEvent.Rows[i].Index);
+                        lst.Add(grd_CardEvent.Rows[i].Index);
                         count += 1;
                     }
                 }
@@ -278,7 +278,7 @@ namespace PatrolCS
                 {
                     if (grd_CardEvent.Rows[i].Cells[col_IsCheck_Event.Name].Value.ToString() == "1")
                     {
-                        lst.Add((int)grd_CardEvent.Rows[i].Index);
+                        lst.Add(grd_CardEvent.Rows[i].Index);
                         count += 1;
                     }
                 }
@@ -382,21 +382,18 @@ namespace PatrolCS
         {
             string _WhereIsInRouteIds = GetAllChildRouteIDs(tv_Menu.Nodes[0]);
 
-            string _WhereRouteRison = " R.RouteName <> 'RootNode' AND R.RouteID NOT IN (SELECT RouteID FROM routesetting GROUP BY RouteID) ";
+            string _WhereRouteNoSpot = " R.RouteName <> 'RootNode' AND R.RouteID NOT IN (SELECT RouteID FROM routesetting GROUP BY RouteID) ";
 
             if (!string.IsNullOrEmpty(_WhereIsInRouteIds))
-                _WhereRouteRison += string.Format(" AND R.RouteID IN ({0}) ", _WhereIsInRouteIds.TrimEnd(','));
+                _WhereRouteNoSpot += string.Format(" AND R.RouteID IN ({0}) ", _WhereIsInRouteIds.TrimEnd(','));
 
-            DataTable _dt = new BLL.route().GetRouteInfo(PublicCS.LoginUser, _WhereRouteRison).Tables[0];
+            DataTable _dt = new BLL.route().GetRouteInfo(PublicCS.LoginUser, _WhereRouteNoSpot).Tables[0];
             if (_dt.Rows.Count > 0)
             {
                 if (!PublicCS.MessageYesNo(PublicCS.GetControlTxt("Route", "NotSettingIsClose")))
                 {
                     e.Cancel = true;
-                    TreeNode _TrNode = new TreeNode();
-                    _TrNode.Tag = _dt.Rows[0]["RouteID"].ToString();
-                    _TrNode.Text = _dt.Rows[0]["RouteName"].ToString();
-                    SelectedNode(tv_Menu.Nodes[0], _TrNode.Text, _TrNode.Tag.ToString());
+                    SelectedNode(tv_Menu.Nodes[0], _dt.Rows[0]["RouteName"].ToString(), _dt.Rows[0]["RouteID"].ToString());
                     tlBtn_Add_Click(tlBtn_Add, null);
                 }
             }
@@ -495,9 +492,9 @@ namespace PatrolCS
             if (!PublicCS.IsHasPermission(FMenuName, "Add_Item", tlBtn_Item_Add.Text)) return;
 
             
-            int _RoteLevel = (int)tv_Menu.SelectedNode.Level;
+            int _RouteLevel = tv_Menu.SelectedNode.Level;
 
-            if (_RoteLevel == 0)
+            if (_RouteLevel == 0)
             {
                 PublicCS.MessageError(string.Format(PublicCS.GetControlTxt("Route", "NotAddItemInAllRoute"), tv_Menu.SelectedNode.Text));
                 return;
@@ -512,9 +509,9 @@ namespace PatrolCS
                 PublicCS.MessageError(PublicCS.GetControlTxt("Route", "SelectedArdCard"));
                 return;
             }
-            else if (grd_Item_Info.Rows.Count >= 30)
+            else if (grd_Item_Info.Rows.Count >= ItemDeviceHelper.MAX_SPOT_ITEM_NUM)
             {
-                PublicCS.MessageError(string.Format(PublicCS.GetControlTxt("Route", "BindItemCount"), 30));
+                PublicCS.MessageError(string.Format(PublicCS.GetControlTxt("Route", "BindItemCount"), ItemDeviceHelper.MAX_SPOT_ITEM_NUM));
                 return;
             }
 
@@ -524,10 +521,10 @@ namespace PatrolCS
                 _ExistItemIds += grd_Item_Info.Rows[i].Cells[col_ItemID.Name].Value.ToString() + ",";
             }
 
-            frm_RouteItem from = new frm_RouteItem(1, _ExistItemIds.TrimEnd(','), 30 - grd_Item_Info.Rows.Count);
-            from.eventGetSelectedItemData += new GetSelectedItemData(frmRouteItem_eventGetSelectedItemData);
-            from.ShowDialog();
-            from.Dispose();
+            frm_RouteItem frmRouteItem = new frm_RouteItem(1, _ExistItemIds.TrimEnd(','), ItemDeviceHelper.MAX_SPOT_ITEM_NUM - grd_Item_Info.Rows.Count);
+            frmRouteItem.eventGetSelectedItemData += new GetSelectedItemData(frmRouteItem_eventGetSelectedItemData);
+            frmRouteItem.ShowDialog();
+            frmRouteItem.Dispose();
         }
 
         private void frmRouteItem_eventGetSelectedLogicData(List<Model.logictable> lstLogic)
@@ -544,7 +541,7 @@ namespace PatrolCS
 
                 int _RouteLogicItemID = dt_Logic.Rows.Count > 0 ? int.Parse(dt_Logic.Rows[0]["RouteLogicItemID"].ToString()) + 1 : 0;
                 int _tmpRouteLogicItemID = 0;
-                int _tempMaxRouteLogicItemID = dt_Logic.Rows.Count > 0 ? (int)dt_Logic.Rows[dt_Logic.Rows.Count - 1]["RouteLogicItemID"] : 0;
+                int _DefaultRouteLogicItemID = dt_Logic.Rows.Count > 0 ? (int)dt_Logic.Rows[dt_Logic.Rows.Count - 1]["RouteLogicItemID"] : 0;
                 int _spotoptionitemgroupID = bllSpotoption.GetMaxID();
 
 
@@ -588,7 +585,7 @@ namespace PatrolCS
                         }
                     }
                     else _tmpRouteLogicItemID = int.Parse(_dr[0]["RouteLogicItemID"].ToString());
-                    if (i == 0) _tempMaxRouteLogicItemID = _tmpRouteLogicItemID;
+                    if (i == 0) _DefaultRouteLogicItemID = _tmpRouteLogicItemID;
 
                     Model.spotoptionitemgroup _ModelSpotoption = new Model.spotoptionitemgroup();
                     _ModelSpotoption.SpotOptionItemGroupID = _spotoptionitemgroupID;
@@ -623,14 +620,14 @@ namespace PatrolCS
 
                 if (_result == 1)
                 {
-                    DataTable dt_ArdCheck = bllArscardItem.GetList(string.Format(" RouteID = {0} AND LocusID = {1} AND CheckTableID = {2} ORDER BY Orders ASC ", _RouteID, _LocusID, _RouteCheckItemID)).Tables[0];
+                    DataTable dt_SpotItem = bllArscardItem.GetList(string.Format(" RouteID = {0} AND LocusID = {1} AND CheckTableID = {2} ORDER BY Orders ASC ", _RouteID, _LocusID, _RouteCheckItemID)).Tables[0];
 
-                    int _DefaultValue = (int)double.Parse(dt_ArdCheck.Rows[0]["DefaultValue"].ToString());
+                    int _DefaultValue = (int)double.Parse(dt_SpotItem.Rows[0]["DefaultValue"].ToString());
                     if (_DefaultValue == 0)
                     {
-                        int _DefaultRouteCheckItemID = (int)dt_ArdCheck.Rows[0]["RouteCheckItemID"];
+                        int _DefaultRouteCheckItemID = (int)dt_SpotItem.Rows[0]["RouteCheckItemID"];
 
-                        if (bllArscardItem.SetDefaultLogic(_DefaultRouteCheckItemID, _tempMaxRouteLogicItemID))
+                        if (bllArscardItem.SetDefaultLogic(_DefaultRouteCheckItemID, _DefaultRouteLogicItemID))
                             _result = 1;
                         else _result = -1;
                     }
@@ -723,12 +720,12 @@ namespace PatrolCS
                         _CheckTableID = int.Parse(_dr[0]["CheckTableID"].ToString());
                     }
 
-                    Model.checkitemforspot _modeArdcheck = new Model.checkitemforspot();
-                    _modeArdcheck.RouteCheckItemID = _ArsCardItemID;
-                    _modeArdcheck.RouteID = _RouteID;
-                    _modeArdcheck.LocusID = _LocusID;
-                    _modeArdcheck.CheckTableID = _CheckTableID;
-                    _modeArdcheck.ItemType = item.ItemType;
+                    Model.checkitemforspot _ModelSpotItem = new Model.checkitemforspot();
+                    _ModelSpotItem.RouteCheckItemID = _ArsCardItemID;
+                    _ModelSpotItem.RouteID = _RouteID;
+                    _ModelSpotItem.LocusID = _LocusID;
+                    _ModelSpotItem.CheckTableID = _CheckTableID;
+                    _ModelSpotItem.ItemType = item.ItemType;
 
                     if (item.ItemType == 0 && !_HasDefaultUnits)
                     {
@@ -751,15 +748,15 @@ namespace PatrolCS
                         }
                     }
 
-                    _modeArdcheck.Comments = item.Comments;
-                    _modeArdcheck.DefaultValue = 0;
-                    _modeArdcheck.MaxValue = 0;
-                    _modeArdcheck.MinValue = 0;
-                    _modeArdcheck.RouteUnitID = _RouteUnitID;
-                    _modeArdcheck.Orders = _Orders;
-                    _modeArdcheck.ReferenceValue = 0;
+                    _ModelSpotItem.Comments = item.Comments;
+                    _ModelSpotItem.DefaultValue = 0;
+                    _ModelSpotItem.MaxValue = 0;
+                    _ModelSpotItem.MinValue = 0;
+                    _ModelSpotItem.RouteUnitID = _RouteUnitID;
+                    _ModelSpotItem.Orders = _Orders;
+                    _ModelSpotItem.ReferenceValue = 0;
                     
-                    if (bllArscardItem.Add(_modeArdcheck))
+                    if (bllArscardItem.Add(_ModelSpotItem))
                     {
                         DataTable dtTmp = grd_Item_Info.DataSource as DataTable;
 
