@@ -53,12 +53,12 @@ namespace PatrolCS.DataCom
             EventInitControlState = new InitControlState(SetControlState);
         }
 
-        private void SetControlState(bool UseSate)
+        private void SetControlState(bool UseState)
         {
             foreach (Control ctl in flp_Buttons.Controls)
-                ctl.Enabled = UseSate;
-            tol_ExportExcel.Enabled = UseSate;
-            lnkBindRoute.Enabled = UseSate;
+                ctl.Enabled = UseState;
+            tol_ExportExcel.Enabled = UseState;
+            lnkBindRoute.Enabled = UseState;
         }
 
         private void FrmDataCom_Load(object sender, EventArgs e)
@@ -204,7 +204,7 @@ namespace PatrolCS.DataCom
                 return;
             }
             IsStopRefreshDeviceInfo = true;
-            thSearchRecord = new Thread(ReadGPSItemMterRecord);
+            thSearchRecord = new Thread(ReadGPSItemMeterRecord);
             thSearchRecord.Start();
         }
 

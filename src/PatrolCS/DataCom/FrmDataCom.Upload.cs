@@ -91,8 +91,6 @@ namespace PatrolCS.DataCom
                     }
                 }
                 //修改为下载指定的路线数据
-                string strDeviceNo = StatciDatacomHelper.DeviceTypeNo + StatciDatacomHelper.DeviceNo;
-                string strDeviceOriginTypeNo = StatciDatacomHelper.DeviceTypeNo;
                 string strDevicePath = StatciDatacomHelper.DevicePath;
                 // DeviceRouteID must hold an integer route ID; an empty or non-numeric value
                 // throws and ends in the generic failure message.
@@ -123,13 +121,13 @@ namespace PatrolCS.DataCom
                         EventList = new string[dtExceptions.Rows.Count];
                         // A device-specific length budget for each event name; when the attribute
                         // is empty the names are sent whole.
-                        string iArdLen = PublicCS.GetMeterAttribute(StatciDatacomHelper.DeviceTypeNo, "EventNameLength");
-                        string strHasReadLen = "";
+                        string strEventNameLen = PublicCS.GetMeterAttribute(StatciDatacomHelper.DeviceTypeNo, "EventNameLength");
+                        string strEventName = "";
 
                         for (ushort i = 0; i < dtExceptions.Rows.Count; i++)
                         {
-                            strHasReadLen = dtExceptions.Rows[i]["ExceptionName"].ToString();
-                            if (!string.IsNullOrEmpty(iArdLen))
+                            strEventName = dtExceptions.Rows[i]["ExceptionName"].ToString();
+                            if (!string.IsNullOrEmpty(strEventNameLen))
                             {
                                 int iIdx = 0, iHasReadLen = 0;
                                 // ASCIIEncoding turns every character outside ASCII into '?', so
@@ -141,7 +139,7 @@ namespace PatrolCS.DataCom
                                 // so that character is dropped and "ABC" is kept. A literal '?' in
                                 // the name also counts as two.
                                 ASCIIEncoding AE = new ASCIIEncoding();
-                                byte[] itemByte = AE.GetBytes(strHasReadLen);
+                                byte[] itemByte = AE.GetBytes(strEventName);
                                 for (int j = 0; j < itemByte.Length; j++)
                                 {
                                     if (itemByte[j] == '?')
@@ -153,22 +151,22 @@ namespace PatrolCS.DataCom
                                     // An exact hit keeps iIdx characters; an overshoot can only
                                     // come from a two-unit character, so iIdx - 1 characters are
                                     // kept.
-                                    if (iHasReadLen >= int.Parse(iArdLen))
+                                    if (iHasReadLen >= int.Parse(strEventNameLen))
                                     {
-                                        if (iHasReadLen == int.Parse(iArdLen))
-                                            EventList[i] = strHasReadLen.Substring(0, iIdx);
+                                        if (iHasReadLen == int.Parse(strEventNameLen))
+                                            EventList[i] = strEventName.Substring(0, iIdx);
                                         else
-                                            EventList[i] = strHasReadLen.Substring(0, iIdx - 1);
+                                            EventList[i] = strEventName.Substring(0, iIdx - 1);
                                         break;
                                     }
                                 }
                                 // Names that never reach the budget, including empty ones, are
                                 // kept unchanged.
-                                if (iHasReadLen < int.Parse(iArdLen))
-                                    EventList[i] = strHasReadLen;
+                                if (iHasReadLen < int.Parse(strEventNameLen))
+                                    EventList[i] = strEventName;
                             }
                             else
-                                EventList[i] = strHasReadLen;
+                                EventList[i] = strEventName;
 
                             pgbar.Value++;
                         }
@@ -198,7 +196,7 @@ namespace PatrolCS.DataCom
                     if (iRes == 1)
                     {
                         //人员
-                        string iArdLen = PublicCS.GetMeterAttribute(StatciDatacomHelper.DeviceTypeNo, "CardNameLength");
+                        string strCardNameLen = PublicCS.GetMeterAttribute(StatciDatacomHelper.DeviceTypeNo, "CardNameLength");
 
                         for (ushort i = 0; i < dtData.Rows.Count; i++)
                         {
@@ -216,7 +214,7 @@ namespace PatrolCS.DataCom
                             spotInfo.CardNumber = Convert.ToUInt32(strCardNo, 16);
 
                             string strCardName = dtData.Rows[i]["CardName"].ToString();
-                            if (!string.IsNullOrEmpty(iArdLen))
+                            if (!string.IsNullOrEmpty(strCardNameLen))
                             {
                                 int iIdx = 0, iHasReadLen = 0;
                                 ASCIIEncoding AE = new ASCIIEncoding();
@@ -226,16 +224,16 @@ namespace PatrolCS.DataCom
                                     if (itemByte[j] == '?') iHasReadLen = iHasReadLen + 2; else iHasReadLen = iHasReadLen + 1;
                                     ++iIdx;
 
-                                    if (iHasReadLen >= int.Parse(iArdLen))
+                                    if (iHasReadLen >= int.Parse(strCardNameLen))
                                     {
-                                        if (iHasReadLen == int.Parse(iArdLen))
+                                        if (iHasReadLen == int.Parse(strCardNameLen))
                                             spotInfo.SpotName = strCardName.Substring(0, iIdx);
                                         else
                                             spotInfo.SpotName = strCardName.Substring(0, iIdx - 1);
                                         break;
                                     }
                                 }
-                                if (iHasReadLen < int.Parse(iArdLen))
+                                if (iHasReadLen < int.Parse(strCardNameLen))
                                     spotInfo.SpotName = strCardName;
                             }
                             else
@@ -246,14 +244,14 @@ namespace PatrolCS.DataCom
                             // The spot's ID selects the route events allowed at this spot; their
                             // RouteExceptionID values become the spot's event list and must fit in
                             // a ushort.
-                            int intArsClass_id = int.Parse(dtData.Rows[i]["ID"].ToString());
-                            DataTable dtArdClass = new PatrolCS.BLL.spotexceptions().GetArsCardException(intRouteID, intArsClass_id).Tables[0];
-                            spotInfo.EventList = new ushort[dtArdClass.Rows.Count];
-                            if (dtArdClass.Rows.Count > 0)
+                            int intSpotID = int.Parse(dtData.Rows[i]["ID"].ToString());
+                            DataTable dtSpotEvents = new PatrolCS.BLL.spotexceptions().GetArsCardException(intRouteID, intSpotID).Tables[0];
+                            spotInfo.EventList = new ushort[dtSpotEvents.Rows.Count];
+                            if (dtSpotEvents.Rows.Count > 0)
                             {
-                                for (int j = 0; j < dtArdClass.Rows.Count; j++)
+                                for (int j = 0; j < dtSpotEvents.Rows.Count; j++)
                                 {
-                                    spotInfo.EventList[j] = ushort.Parse(dtArdClass.Rows[j]["RouteExceptionID"].ToString());
+                                    spotInfo.EventList[j] = ushort.Parse(dtSpotEvents.Rows[j]["RouteExceptionID"].ToString());
                                 }
                             }
                             else
@@ -261,7 +259,7 @@ namespace PatrolCS.DataCom
                                 // A spot with no events still gets a one-entry list holding 65535,
                                 // the largest ushort value, instead of an empty array.
                                 spotInfo.EventList = new ushort[1];
-                                spotInfo.EventList[0] = 65535;
+                                spotInfo.EventList[0] = ushort.MaxValue;
                             }
 
                             // The loop index is the spot's position on the reader. The first
@@ -301,16 +299,16 @@ namespace PatrolCS.DataCom
                     string[] strUnitArray = new string[dtUnit.Rows.Count];
                     // Units, options, items and card names each read their own length attribute
                     // and are trimmed by the same counting as event names.
-                    string iArdLen = PublicCS.GetMeterAttribute(StatciDatacomHelper.DeviceTypeNo, "UnitNameLength");
-                    string strHasReadLen = "";
+                    string strUnitNameLen = PublicCS.GetMeterAttribute(StatciDatacomHelper.DeviceTypeNo, "UnitNameLength");
+                    string strUnitName = "";
                     for (int i = 0; i < dtUnit.Rows.Count; i++)
                     {
-                        strHasReadLen = dtUnit.Rows[i]["UnitName"].ToString();
-                        if (!string.IsNullOrEmpty(iArdLen))
+                        strUnitName = dtUnit.Rows[i]["UnitName"].ToString();
+                        if (!string.IsNullOrEmpty(strUnitNameLen))
                         {
                             int iIdx = 0, iHasReadLen = 0;
                             ASCIIEncoding AE = new ASCIIEncoding();
-                            byte[] itemByte = AE.GetBytes(strHasReadLen);
+                            byte[] itemByte = AE.GetBytes(strUnitName);
                             for (int j = 0; j < itemByte.Length; j++)
                             {
                                 if (itemByte[j] == '?')
@@ -319,20 +317,20 @@ namespace PatrolCS.DataCom
                                     iHasReadLen = iHasReadLen + 1;
                                 ++iIdx;
 
-                                if (iHasReadLen >= int.Parse(iArdLen))
+                                if (iHasReadLen >= int.Parse(strUnitNameLen))
                                 {
-                                    if (iHasReadLen == int.Parse(iArdLen))
-                                        strUnitArray[i] = strHasReadLen.Substring(0, iIdx);
+                                    if (iHasReadLen == int.Parse(strUnitNameLen))
+                                        strUnitArray[i] = strUnitName.Substring(0, iIdx);
                                     else
-                                        strUnitArray[i] = strHasReadLen.Substring(0, iIdx - 1);
+                                        strUnitArray[i] = strUnitName.Substring(0, iIdx - 1);
                                     break;
                                 }
                             }
-                            if (iHasReadLen < int.Parse(iArdLen))
-                                strUnitArray[i] = strHasReadLen;
+                            if (iHasReadLen < int.Parse(strUnitNameLen))
+                                strUnitArray[i] = strUnitName;
                         }
                         else
-                            strUnitArray[i] = strHasReadLen;
+                            strUnitArray[i] = strUnitName;
                         pgbar.Value++;
                     }
                     // An empty unit table skips the call and leaves iRes unchanged, so a route
@@ -348,17 +346,17 @@ namespace PatrolCS.DataCom
                     if (iRes == 1)
                     {
                         //选项
-                        string[] itemAgent = new string[dtLogic.Rows.Count];
-                        string iArdLen2 = PublicCS.GetMeterAttribute(StatciDatacomHelper.DeviceTypeNo, "LogicNameLength");
-                        string strHasReadLen2 = "";
+                        string[] logicNameArray = new string[dtLogic.Rows.Count];
+                        string strLogicNameLen = PublicCS.GetMeterAttribute(StatciDatacomHelper.DeviceTypeNo, "LogicNameLength");
+                        string strLogicName = "";
                         for (int i = 0; i < dtLogic.Rows.Count; i++)
                         {
-                            strHasReadLen2 = dtLogic.Rows[i]["LogicName"].ToString();
-                            if (!string.IsNullOrEmpty(iArdLen2))
+                            strLogicName = dtLogic.Rows[i]["LogicName"].ToString();
+                            if (!string.IsNullOrEmpty(strLogicNameLen))
                             {
                                 int iIdx = 0, iHasReadLen = 0;
                                 ASCIIEncoding AE = new ASCIIEncoding();
-                                byte[] itemByte = AE.GetBytes(strHasReadLen2);
+                                byte[] itemByte = AE.GetBytes(strLogicName);
                                 for (int j = 0; j < itemByte.Length; j++)
                                 {
                                     if (itemByte[j] == '?')
@@ -367,25 +365,25 @@ namespace PatrolCS.DataCom
                                         iHasReadLen = iHasReadLen + 1;
                                     ++iIdx;
 
-                                    if (iHasReadLen >= int.Parse(iArdLen2))
+                                    if (iHasReadLen >= int.Parse(strLogicNameLen))
                                     {
-                                        if (iHasReadLen == int.Parse(iArdLen2))
-                                            itemAgent[i] = strHasReadLen2.Substring(0, iIdx);
+                                        if (iHasReadLen == int.Parse(strLogicNameLen))
+                                            logicNameArray[i] = strLogicName.Substring(0, iIdx);
                                         else
-                                            itemAgent[i] = strHasReadLen2.Substring(0, iIdx - 1);
+                                            logicNameArray[i] = strLogicName.Substring(0, iIdx - 1);
                                         break;
                                     }
                                 }
-                                if (iHasReadLen < int.Parse(iArdLen2))
-                                    itemAgent[i] = strHasReadLen2;
+                                if (iHasReadLen < int.Parse(strLogicNameLen))
+                                    logicNameArray[i] = strLogicName;
                             }
                             else
-                                itemAgent[i] = strHasReadLen2;
+                                logicNameArray[i] = strLogicName;
                             pgbar.Value++;
                         }
                         // As with units, no options means no call and no failure; a rejected call
                         // sets -4.
-                        if (dtLogic.Rows.Count > 0 && itemDeviceHelper.SetLogicName(strDevicePath, 0, itemAgent))
+                        if (dtLogic.Rows.Count > 0 && itemDeviceHelper.SetLogicName(strDevicePath, 0, logicNameArray))
                         {
                             iRes = 1;
                         }
@@ -398,19 +396,18 @@ namespace PatrolCS.DataCom
                     if (iRes == 1)
                     {
                         //项目名称
-                        string[] itemNameArray = null;
-                        itemNameArray = new string[dtItemInfo.Rows.Count];
+                        string[] itemNameArray = new string[dtItemInfo.Rows.Count];
 
-                        string iArdLen3 = PublicCS.GetMeterAttribute(StatciDatacomHelper.DeviceTypeNo, "ItemNameLength");
-                        string strHasReadLen3 = "";
+                        string strItemNameLen = PublicCS.GetMeterAttribute(StatciDatacomHelper.DeviceTypeNo, "ItemNameLength");
+                        string strItemName = "";
                         for (int i = 0; i < dtItemInfo.Rows.Count; i++)
                         {
-                            strHasReadLen3 = dtItemInfo.Rows[i]["ItemName"].ToString();
-                            if (!string.IsNullOrEmpty(iArdLen3))
+                            strItemName = dtItemInfo.Rows[i]["ItemName"].ToString();
+                            if (!string.IsNullOrEmpty(strItemNameLen))
                             {
                                 int iIdx = 0, iHasReadLen = 0;
                                 ASCIIEncoding AE = new ASCIIEncoding();
-                                byte[] itemByte = AE.GetBytes(strHasReadLen3);
+                                byte[] itemByte = AE.GetBytes(strItemName);
                                 for (int j = 0; j < itemByte.Length; j++)
                                 {
                                     if (itemByte[j] == '?')
@@ -419,20 +416,20 @@ namespace PatrolCS.DataCom
                                         iHasReadLen = iHasReadLen + 1;
                                     ++iIdx;
 
-                                    if (iHasReadLen >= int.Parse(iArdLen3))
+                                    if (iHasReadLen >= int.Parse(strItemNameLen))
                                     {
-                                        if (iHasReadLen == int.Parse(iArdLen3))
-                                            itemNameArray[i] = strHasReadLen3.Substring(0, iIdx);
+                                        if (iHasReadLen == int.Parse(strItemNameLen))
+                                            itemNameArray[i] = strItemName.Substring(0, iIdx);
                                         else
-                                            itemNameArray[i] = strHasReadLen3.Substring(0, iIdx - 1);
+                                            itemNameArray[i] = strItemName.Substring(0, iIdx - 1);
                                         break;
                                     }
                                 }
-                                if (iHasReadLen < int.Parse(iArdLen3))
-                                    itemNameArray[i] = strHasReadLen3;
+                                if (iHasReadLen < int.Parse(strItemNameLen))
+                                    itemNameArray[i] = strItemName;
                             }
                             else
-                                itemNameArray[i] = strHasReadLen3;
+                                itemNameArray[i] = strItemName;
                             pgbar.Value++;
                         }
                         // No item names means no call; a rejected call sets -5 and the spot stage
@@ -451,7 +448,7 @@ namespace PatrolCS.DataCom
                     if (iRes == 1)
                     {
                         //所有点信息
-                        string iArdLen4 = PublicCS.GetMeterAttribute(StatciDatacomHelper.DeviceTypeNo, "CardNameLength");
+                        string strCardNameLen = PublicCS.GetMeterAttribute(StatciDatacomHelper.DeviceTypeNo, "CardNameLength");
 
                         for (ushort i = 0; i < dtData.Rows.Count; i++)
                         {
@@ -465,7 +462,7 @@ namespace PatrolCS.DataCom
                             spotInfo.CardNumber = Convert.ToUInt32(strCardNo, 16);
 
                             string strCardName = dtData.Rows[i]["CardName"].ToString();
-                            if (!string.IsNullOrEmpty(iArdLen4))
+                            if (!string.IsNullOrEmpty(strCardNameLen))
                             {
                                 int iIdx = 0, iHasReadLen = 0;
                                 ASCIIEncoding AE = new ASCIIEncoding();
@@ -475,27 +472,27 @@ namespace PatrolCS.DataCom
                                     if (itemByte[j] == '?') iHasReadLen = iHasReadLen + 2; else iHasReadLen = iHasReadLen + 1;
                                     ++iIdx;
 
-                                    if (iHasReadLen >= int.Parse(iArdLen4))
+                                    if (iHasReadLen >= int.Parse(strCardNameLen))
                                     {
-                                        if (iHasReadLen == int.Parse(iArdLen4))
+                                        if (iHasReadLen == int.Parse(strCardNameLen))
                                             spotInfo.SpotName = strCardName.Substring(0, iIdx);
                                         else
                                             spotInfo.SpotName = strCardName.Substring(0, iIdx - 1);
                                         break;
                                     }
                                 }
-                                if (iHasReadLen < int.Parse(iArdLen4))
+                                if (iHasReadLen < int.Parse(strCardNameLen))
                                     spotInfo.SpotName = strCardName;
                             }
                             else
                                 spotInfo.SpotName = strCardName;
 
-                            int intArsClass_id = int.Parse(dtData.Rows[i]["ID"].ToString());
+                            int intSpotID = int.Parse(dtData.Rows[i]["ID"].ToString());
                             // Items bound to this spot come from the preloaded per-spot item
                             // table, filtered by LocusID and ordered by Orders, so the reader
                             // receives them in their configured order; TotalItem is set to the
                             // same count as the array.
-                            DataRow[] drItems = dtItem.Select(string.Format(" LocusID = {0} ", intArsClass_id), " Orders ASC ");
+                            DataRow[] drItems = dtItem.Select(string.Format(" LocusID = {0} ", intSpotID), " Orders ASC ");
                             PatrolDeviceSDK_V2.ItemDeviceHelper.SPOT_ITEM[] spotItemInfoArray = new PatrolDeviceSDK_V2.ItemDeviceHelper.SPOT_ITEM[drItems.Length];
                             spotInfo.TotalItem = (ushort)drItems.Length;
                             for (int j = 0; j < drItems.Length; j++)
@@ -514,7 +511,7 @@ namespace PatrolCS.DataCom
                                 {
                                     // The options for this item are the option groups matching
                                     // both the spot and the item's CheckTableID, in Orders order.
-                                    DataRow[] drLogics = dtLogicSpot.Select(string.Format(" SpotID = {0} AND CheckTableID = {1} ", intArsClass_id, drItems[j]["CheckTableID"].ToString()), " Orders ASC ");
+                                    DataRow[] drLogics = dtLogicSpot.Select(string.Format(" SpotID = {0} AND CheckTableID = {1} ", intSpotID, drItems[j]["CheckTableID"].ToString()), " Orders ASC ");
                                     // A default value of 0 with options present makes the first
                                     // option's RouteLogicItemID the default; otherwise the stored
                                     // default is cast to ushort, so 3.7 becomes 3. A non-numeric
@@ -703,11 +700,11 @@ namespace PatrolCS.DataCom
         /// where stored records come first. For rows 0 to 9 the first probe is row 4; if it is
         /// stored the search goes on over 4 to 9, probing row 6.
         /// </summary>
-        public static int BSearchOfStick(int low, int hight, DataTable dt)
+        public static int BSearchOfStick(int low, int high, DataTable dt)
         {
             if (dt == null || dt.Rows.Count == 0) return 0;
 
-            int h = (hight - low) / 2, mid = low + h;
+            int h = (high - low) / 2, mid = low + h;
             string Patroltime = dt.Rows[mid]["PatrolTime"].ToString();
             string strDeviceNo = StatciDatacomHelper.DeviceTypeNo + StatciDatacomHelper.DeviceNo;
             // With several readers, the device ID comes from the row's MeterID instead of the
@@ -716,14 +713,14 @@ namespace PatrolCS.DataCom
                 strDeviceNo = dt.Rows[mid]["MeterID"].ToString();
 
             int intTag = bllOrigin.CheckIsExsit(strDeviceNo, Patroltime);
-            // Once the range is one or two rows wide, low is checked first and then hight; if both
+            // Once the range is one or two rows wide, low is checked first and then high; if both
             // are stored, the row count is returned.
             if (h == 0)
             {
                 string begintime = dt.Rows[low]["PatrolTime"].ToString(); int intBegin = bllOrigin.CheckIsExsit(strDeviceNo, begintime);
-                string endtime = dt.Rows[hight]["PatrolTime"].ToString(); int intEnd = bllOrigin.CheckIsExsit(strDeviceNo, endtime);
+                string endtime = dt.Rows[high]["PatrolTime"].ToString(); int intEnd = bllOrigin.CheckIsExsit(strDeviceNo, endtime);
                 if (intBegin <= 0) return low;
-                else if (intEnd <= 0) return hight;
+                else if (intEnd <= 0) return high;
                 else return dt.Rows.Count;
             }
             else
@@ -733,7 +730,7 @@ namespace PatrolCS.DataCom
                     // A stored middle row moves the search to the upper half including mid.
                     if (intTag > 0)
                     {
-                        return BSearchOfStick(mid, hight, dt);
+                        return BSearchOfStick(mid, high, dt);
                     }
                     else
                     {
@@ -961,8 +958,7 @@ namespace PatrolCS.DataCom
         /// </summary>
         public DataTable GetSaveRouteIDTwo()
         {
-            DataTable dtRouteSetting = new PatrolCS.BLL.routesetting().GetRouteCardByCondition("").Tables[0];
-            return dtRouteSetting;
+            return new PatrolCS.BLL.routesetting().GetRouteCardByCondition("").Tables[0];
         }
 
         /// <summary>

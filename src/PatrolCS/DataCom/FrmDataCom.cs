@@ -13,14 +13,11 @@ namespace PatrolCS.DataCom
 {
 	public partial class FrmDataCom : Form
 	{
-		private void ReadGPSItemMterRecord()
+		private void ReadGPSItemMeterRecord()
 		{
 			try
 			{
-				this.Invoke(this.EventInitControlState, new object[]
-				{
-					false
-				});
+				this.Invoke(this.EventInitControlState, false);
 				this.pgbar.Invoke(new EventHandler(delegate(object s, EventArgs e)
 				{
 					this.pgbar.Value = (this.pgbar.Minimum = (this.pgbar.Maximum = 0));
@@ -77,7 +74,7 @@ namespace PatrolCS.DataCom
 					{
 						break;
 					}
-					startId += (ushort)recordNum;
+					startId += recordNum;
 					this.pgbar.Invoke(new EventHandler(delegate(object s, EventArgs e)
 					{
 						this.pgbar.Maximum += (int)recordNum;
@@ -106,9 +103,8 @@ namespace PatrolCS.DataCom
 					StringBuilder sbOriginData = new StringBuilder();
 					int batchCount = 0;
 					int maxBatchNo = FrmDataCom.bllOrigin.GetMaxBatchNo();
-					DataTable dtSaveRoute = new DataTable();
 					DataSet dsChildRoutes = this.bllRoute.GetList(" ParentId=" + StatciDatacomHelper.DeviceRouteID);
-					dtSaveRoute = this.GetSaveRouteIDTwo();
+					DataTable dtSaveRoute = this.GetSaveRouteIDTwo();
 					for (int i = 0; i < lstItem.Count; i++)
 					{
 						string cardNo = lstItem[i].SpotCardNum.ToString("X8");
@@ -212,10 +208,7 @@ namespace PatrolCS.DataCom
 								itemData += ((!recordItem[j].isLogic) ? (recordItem[j].ItemNameIndex.ToString() + "," + recordItem[j].NumericalValue.ToString() + ";") : (recordItem[j].ItemNameIndex.ToString() + "," + recordItem[j].LogicIndex.ToString() + ";"));
 							}
 						}
-						dataRow["ItemData"] = itemData.TrimEnd(new char[]
-						{
-							';'
-						});
+						dataRow["ItemData"] = itemData.TrimEnd(';');
 						dtItemRecord.Rows.Add(dataRow);
 						if (!string.IsNullOrEmpty(itemData))
 						{
@@ -316,10 +309,7 @@ namespace PatrolCS.DataCom
 							recordRow["EventName"].ToString().Replace("'", "''"),
 							maxBatchNo
 						}));
-						string[] itemDataParts = recordRow["ItemData"].ToString().Split(new char[]
-						{
-							';'
-						});
+						string[] itemDataParts = recordRow["ItemData"].ToString().Split(';');
 						for (int k = 0; k < itemDataParts.Length; k++)
 						{
 							if (itemDataParts[k] != "")
@@ -328,14 +318,8 @@ namespace PatrolCS.DataCom
 								{
 									unsionId,
 									routeId,
-									Convert.ToInt32(itemDataParts[k].Split(new char[]
-									{
-										','
-									})[0]),
-									decimal.Parse(itemDataParts[k].Split(new char[]
-									{
-										','
-									})[1])
+									Convert.ToInt32(itemDataParts[k].Split(',')[0]),
+									decimal.Parse(itemDataParts[k].Split(',')[1])
 								}));
 							}
 						}
@@ -350,16 +334,10 @@ namespace PatrolCS.DataCom
 							{
 								sql += "[Time], ";
 							}
-							sql = sql + "RouteID, isAgent, MeterID, ExceptionID, EventName, BatchNo) VALUES " + sbOrigin.ToString().TrimEnd(new char[]
-							{
-								','
-							}) + "; ";
+							sql = sql + "RouteID, isAgent, MeterID, ExceptionID, EventName, BatchNo) VALUES " + sbOrigin.ToString().TrimEnd(',') + "; ";
 							if (!string.IsNullOrEmpty(sbOriginData.ToString()))
 							{
-								sql += ("INSERT INTO origindata(UnsionID, RouteID, ItemID, PatrolData) VALUES " + sbOriginData.ToString().TrimEnd(new char[]
-								{
-									','
-								}) + "; ");
+								sql += ("INSERT INTO origindata(UnsionID, RouteID, ItemID, PatrolData) VALUES " + sbOriginData.ToString().TrimEnd(',') + "; ");
 							}
 							FrmDataCom.bllOrigin.InsertMulSqlScript(sql);
 							sbOrigin = new StringBuilder();
@@ -379,16 +357,10 @@ namespace PatrolCS.DataCom
 						{
 							sql += "[Time], ";
 						}
-						sql = sql + "RouteID, isAgent, MeterID, ExceptionID, EventName, BatchNo) VALUES " + sbOrigin.ToString().TrimEnd(new char[]
-						{
-							','
-						}) + "; ";
+						sql = sql + "RouteID, isAgent, MeterID, ExceptionID, EventName, BatchNo) VALUES " + sbOrigin.ToString().TrimEnd(',') + "; ";
 						if (!string.IsNullOrEmpty(sbOriginData.ToString()))
 						{
-							sql += ("INSERT INTO origindata(UnsionID, RouteID, ItemID, PatrolData) VALUES " + sbOriginData.ToString().TrimEnd(new char[]
-							{
-								','
-							}) + "; ");
+							sql += ("INSERT INTO origindata(UnsionID, RouteID, ItemID, PatrolData) VALUES " + sbOriginData.ToString().TrimEnd(',') + "; ");
 						}
 						FrmDataCom.bllOrigin.InsertMulSqlScript(sql);
 					}
@@ -490,7 +462,7 @@ namespace PatrolCS.DataCom
 								"; "
 							});
 						}
-						this.lblProgressState.Text = this.lblProgressState.Text + PublicCS.GetControlTxt("DataReport", "TimeConsuming") + ": " + ((double)stopwatch.ElapsedMilliseconds / 1000.0).ToString() + "s";
+						this.lblProgressState.Text = this.lblProgressState.Text + PublicCS.GetControlTxt("DataReport", "TimeConsuming") + ": " + (stopwatch.ElapsedMilliseconds / 1000.0).ToString() + "s";
 						this.lblProgressState.ForeColor = Color.Green;
 					}
 				}));
@@ -523,10 +495,7 @@ namespace PatrolCS.DataCom
 			}
 			finally
 			{
-				this.Invoke(this.EventInitControlState, new object[]
-				{
-					true
-				});
+				this.Invoke(this.EventInitControlState, true);
 				this.IsStopRefreshDeviceInfo = false;
 			}
 		}

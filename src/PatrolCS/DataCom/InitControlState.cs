@@ -2,5 +2,5 @@ using System;
 
 namespace PatrolCS.DataCom
 {
-    internal delegate void InitControlState(Boolean UseSate);
+    internal delegate void InitControlState(Boolean UseState);
 }
