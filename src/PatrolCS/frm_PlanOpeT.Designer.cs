@@ -62,10 +62,10 @@ namespace PatrolCS
             col_PatrolTime = new System.Windows.Forms.DataGridViewTextBoxColumn();
             col_Delete = new System.Windows.Forms.DataGridViewButtonColumn();
             grb_DateBetween = new System.Windows.Forms.GroupBox();
-            lbl_Best_Minute = new System.Windows.Forms.Label();
+            lbl_Rest_Minute = new System.Windows.Forms.Label();
             lbl_Work_Minute = new System.Windows.Forms.Label();
-            lbl_BestMinute = new System.Windows.Forms.Label();
-            txt_BestMinute = new System.Windows.Forms.NumericUpDown();
+            lbl_RestMinute = new System.Windows.Forms.Label();
+            txt_RestMinute = new System.Windows.Forms.NumericUpDown();
             txt_WorkMinute = new System.Windows.Forms.NumericUpDown();
             lbl_WorkMinute = new System.Windows.Forms.Label();
             dtTime_EndDate = new System.Windows.Forms.DateTimePicker();
@@ -184,7 +184,7 @@ namespace PatrolCS
             this.tls_PatrolUserOpe.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.grd_PatrolUser)).BeginInit();
             this.grb_DateBetween.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.txt_BestMinute)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txt_RestMinute)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txt_WorkMinute)).BeginInit();
             this.pnl_PatrolType.SuspendLayout();
             this.grb_DateSelect.SuspendLayout();
@@ -599,10 +599,10 @@ namespace PatrolCS
             //
             // grb_DateBetween
             //
-            this.grb_DateBetween.Controls.Add(this.lbl_Best_Minute);
+            this.grb_DateBetween.Controls.Add(this.lbl_Rest_Minute);
             this.grb_DateBetween.Controls.Add(this.lbl_Work_Minute);
-            this.grb_DateBetween.Controls.Add(this.lbl_BestMinute);
-            this.grb_DateBetween.Controls.Add(this.txt_BestMinute);
+            this.grb_DateBetween.Controls.Add(this.lbl_RestMinute);
+            this.grb_DateBetween.Controls.Add(this.txt_RestMinute);
             this.grb_DateBetween.Controls.Add(this.txt_WorkMinute);
             this.grb_DateBetween.Controls.Add(this.lbl_WorkMinute);
             this.grb_DateBetween.Controls.Add(this.dtTime_EndDate);
@@ -619,15 +619,15 @@ namespace PatrolCS
             this.grb_DateBetween.TabStop = false;
             this.grb_DateBetween.Text = "添加时间段";
             //
-            // lbl_Best_Minute
+            // lbl_Rest_Minute
             //
-            this.lbl_Best_Minute.AutoSize = true;
-            this.lbl_Best_Minute.Font = new System.Drawing.Font("Arial", 10.5F);
-            this.lbl_Best_Minute.Location = new System.Drawing.Point(314, 97);
-            this.lbl_Best_Minute.Name = "lbl_Best_Minute";
-            this.lbl_Best_Minute.Size = new System.Drawing.Size(22, 16);
-            this.lbl_Best_Minute.TabIndex = 15;
-            this.lbl_Best_Minute.Text = "分";
+            this.lbl_Rest_Minute.AutoSize = true;
+            this.lbl_Rest_Minute.Font = new System.Drawing.Font("Arial", 10.5F);
+            this.lbl_Rest_Minute.Location = new System.Drawing.Point(314, 97);
+            this.lbl_Rest_Minute.Name = "lbl_Rest_Minute";
+            this.lbl_Rest_Minute.Size = new System.Drawing.Size(22, 16);
+            this.lbl_Rest_Minute.TabIndex = 15;
+            this.lbl_Rest_Minute.Text = "分";
             //
             // lbl_Work_Minute
             //
@@ -639,29 +639,29 @@ namespace PatrolCS
             this.lbl_Work_Minute.TabIndex = 14;
             this.lbl_Work_Minute.Text = "分";
             //
-            // lbl_BestMinute
+            // lbl_RestMinute
             //
-            this.lbl_BestMinute.AutoSize = true;
-            this.lbl_BestMinute.Font = new System.Drawing.Font("Arial", 10.5F);
-            this.lbl_BestMinute.Location = new System.Drawing.Point(50, 97);
-            this.lbl_BestMinute.Name = "lbl_BestMinute";
-            this.lbl_BestMinute.Size = new System.Drawing.Size(78, 16);
-            this.lbl_BestMinute.TabIndex = 13;
-            this.lbl_BestMinute.Text = "休息时间：";
+            this.lbl_RestMinute.AutoSize = true;
+            this.lbl_RestMinute.Font = new System.Drawing.Font("Arial", 10.5F);
+            this.lbl_RestMinute.Location = new System.Drawing.Point(50, 97);
+            this.lbl_RestMinute.Name = "lbl_RestMinute";
+            this.lbl_RestMinute.Size = new System.Drawing.Size(78, 16);
+            this.lbl_RestMinute.TabIndex = 13;
+            this.lbl_RestMinute.Text = "休息时间：";
             //
-            // txt_BestMinute
+            // txt_RestMinute
             //
-            this.txt_BestMinute.Font = new System.Drawing.Font("Arial", 10F);
-            this.txt_BestMinute.Location = new System.Drawing.Point(127, 93);
-            this.txt_BestMinute.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.txt_BestMinute.Maximum = new decimal(new int[] {
+            this.txt_RestMinute.Font = new System.Drawing.Font("Arial", 10F);
+            this.txt_RestMinute.Location = new System.Drawing.Point(127, 93);
+            this.txt_RestMinute.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
+            this.txt_RestMinute.Maximum = new decimal(new int[] {
             1000,
             0,
             0,
             0});
-            this.txt_BestMinute.Name = "txt_BestMinute";
-            this.txt_BestMinute.Size = new System.Drawing.Size(184, 23);
-            this.txt_BestMinute.TabIndex = 12;
+            this.txt_RestMinute.Name = "txt_RestMinute";
+            this.txt_RestMinute.Size = new System.Drawing.Size(184, 23);
+            this.txt_RestMinute.TabIndex = 12;
             //
             // txt_WorkMinute
             //
@@ -1158,7 +1158,7 @@ namespace PatrolCS
             this.btn_AllNotSelected.TabIndex = 44;
             this.btn_AllNotSelected.Text = "全不选";
             this.btn_AllNotSelected.UseVisualStyleBackColor = true;
-            this.btn_AllNotSelected.Click += new System.EventHandler(this.button4_Click);
+            this.btn_AllNotSelected.Click += new System.EventHandler(this.btn_AllNotSelected_Click);
             //
             // btn_SingSelected
             //
@@ -1169,7 +1169,7 @@ namespace PatrolCS
             this.btn_SingSelected.TabIndex = 43;
             this.btn_SingSelected.Text = "单日";
             this.btn_SingSelected.UseVisualStyleBackColor = true;
-            this.btn_SingSelected.Click += new System.EventHandler(this.button3_Click);
+            this.btn_SingSelected.Click += new System.EventHandler(this.btn_SingSelected_Click);
             //
             // btn_PairageSelected
             //
@@ -1180,7 +1180,7 @@ namespace PatrolCS
             this.btn_PairageSelected.TabIndex = 42;
             this.btn_PairageSelected.Text = "双日";
             this.btn_PairageSelected.UseVisualStyleBackColor = true;
-            this.btn_PairageSelected.Click += new System.EventHandler(this.button2_Click);
+            this.btn_PairageSelected.Click += new System.EventHandler(this.btn_PairageSelected_Click);
             //
             // btn_AllSelected
             //
@@ -1191,7 +1191,7 @@ namespace PatrolCS
             this.btn_AllSelected.TabIndex = 41;
             this.btn_AllSelected.Text = "全选";
             this.btn_AllSelected.UseVisualStyleBackColor = true;
-            this.btn_AllSelected.Click += new System.EventHandler(this.button1_Click);
+            this.btn_AllSelected.Click += new System.EventHandler(this.btn_AllSelected_Click);
             //
             // grb_PatrolDays
             //
@@ -1988,7 +1988,7 @@ namespace PatrolCS
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "添加计划";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frm_PlanOpeT_FormClosing);
-            this.Shown += new System.EventHandler(this.frm_PlanOpe_Shown);
+            this.Shown += new System.EventHandler(this.frm_PlanOpeT_Shown);
             this.pnl_Main.ResumeLayout(false);
             this.pnl_Main.PerformLayout();
             this.grb_Model.ResumeLayout(false);
@@ -2003,7 +2003,7 @@ namespace PatrolCS
             ((System.ComponentModel.ISupportInitialize)(this.grd_PatrolUser)).EndInit();
             this.grb_DateBetween.ResumeLayout(false);
             this.grb_DateBetween.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.txt_BestMinute)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txt_RestMinute)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txt_WorkMinute)).EndInit();
             this.pnl_PatrolType.ResumeLayout(false);
             this.pnl_PatrolType.PerformLayout();

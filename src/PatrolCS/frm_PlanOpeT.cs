@@ -42,7 +42,7 @@ namespace PatrolCS
 
         #region 初始化
 
-        private void frm_PlanOpe_Shown(object sender, EventArgs e)
+        private void frm_PlanOpeT_Shown(object sender, EventArgs e)
         {
             //周期的各选择组放在周期页签下
             foreach (Control grb in new Control[] { grb_Week, grb_DateSelect, grb_PatrolDays, lbl_PatrolModel })
@@ -126,22 +126,22 @@ namespace PatrolCS
                 ((CheckBox)grb_DateSelect.Controls["ckb_Date" + day]).Checked = IsChecked(day);
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btn_AllSelected_Click(object sender, EventArgs e)
         {
             SetDates(day => true);
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void btn_PairageSelected_Click(object sender, EventArgs e)
         {
             SetDates(day => day % 2 == 0);
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void btn_SingSelected_Click(object sender, EventArgs e)
         {
             SetDates(day => day % 2 == 1);
         }
 
-        private void button4_Click(object sender, EventArgs e)
+        private void btn_AllNotSelected_Click(object sender, EventArgs e)
         {
             SetDates(day => false);
         }
@@ -312,7 +312,7 @@ namespace PatrolCS
                         return;
                     }
                 }
-                int _Work = (int)txt_WorkMinute.Value, _Rest = (int)txt_BestMinute.Value;
+                int _Work = (int)txt_WorkMinute.Value, _Rest = (int)txt_RestMinute.Value;
                 if (_Work <= 0)
                 {
                     PublicCS.MessageError(PublicCS.GetControlTxt("Plan", "WorkTimeEmpty"));
@@ -584,10 +584,10 @@ namespace PatrolCS
         private System.Windows.Forms.DataGridViewTextBoxColumn col_PatrolTime;
         private System.Windows.Forms.DataGridViewButtonColumn col_Delete;
         private System.Windows.Forms.GroupBox grb_DateBetween;
-        private System.Windows.Forms.Label lbl_Best_Minute;
+        private System.Windows.Forms.Label lbl_Rest_Minute;
         private System.Windows.Forms.Label lbl_Work_Minute;
-        private System.Windows.Forms.Label lbl_BestMinute;
-        private System.Windows.Forms.NumericUpDown txt_BestMinute;
+        private System.Windows.Forms.Label lbl_RestMinute;
+        private System.Windows.Forms.NumericUpDown txt_RestMinute;
         private System.Windows.Forms.NumericUpDown txt_WorkMinute;
         private System.Windows.Forms.Label lbl_WorkMinute;
         private System.Windows.Forms.DateTimePicker dtTime_EndDate;

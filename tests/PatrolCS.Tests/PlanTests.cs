@@ -41,7 +41,7 @@ namespace PatrolCS.Tests
         {
             P<DateTimePicker>("dtTime_StartDate").Value = DateTime.Parse("2024-01-01 " + start);
             P<NumericUpDown>("txt_WorkMinute").Value = work;
-            P<NumericUpDown>("txt_BestMinute").Value = rest;
+            P<NumericUpDown>("txt_RestMinute").Value = rest;
             PlanClick("btn_DateAdd");
         }
 
