@@ -212,7 +212,7 @@ namespace PatrolCS.Tests
             Assert.Equal(3, Count("SELECT COUNT(1) FROM origin"));
             Assert.Equal(1, Count("SELECT COUNT(1) FROM crashrecordlist"));
             Assert.Empty(DeviceLines("records.txt"));
-            Assert.Contains("HintClear=True", File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + "sys.ini"));
+            Assert.Contains("HintClear=True", File.ReadAllLines(PublicCS.SysFilePath));
             Assert.True(C<CheckBox>("chkAutoClearRecords").Checked);
         }
 

@@ -38,7 +38,6 @@ namespace PatrolCS.Tests
             AnswerDialogs();
             Common.StatciDatacomHelper.DevicePath = Common.StatciDatacomHelper.DeviceNo = Common.StatciDatacomHelper.DeviceTypeNo = "";
             Common.StatciDatacomHelper.DeviceRouteID = Common.StatciDatacomHelper.DeviceRouteName = "";
-            File.Delete(AppDomain.CurrentDomain.BaseDirectory + "sys.ini");
             if (createDatabase)
             {
                 DbHelper.ExecuteSql(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PatrolCS.sql")));

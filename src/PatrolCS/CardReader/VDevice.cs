@@ -26,7 +26,7 @@ namespace CardReader
         private DLL_FileGetInfo funcFileGetInfo;
         private DLL_GetErrorNum funcGetErrorNum;
         private DLL_SetLogLevel funcSetLogLevel;
-        private DLL_FileDelete funFileDelete;
+        private DLL_FileDelete funcFileDelete;
 
         #region 加载DLL===================================================
         [DllImport("kernel32.dll", EntryPoint = "LoadLibrary")]
@@ -98,7 +98,7 @@ namespace CardReader
             funcSetLogLevel = (DLL_SetLogLevel)this.Invoke("SetLogLevel",
                 typeof(DLL_SetLogLevel));
 
-            funFileDelete = (DLL_FileDelete)this.Invoke("FileDelete",
+            funcFileDelete = (DLL_FileDelete)this.Invoke("FileDelete",
                 typeof(DLL_FileDelete));
             #endregion
         }
@@ -190,7 +190,7 @@ namespace CardReader
 
         public bool FileDelete(byte[] FilePath)
         {
-            return funFileDelete(FilePath);
+            return funcFileDelete(FilePath);
         }
     }
 }

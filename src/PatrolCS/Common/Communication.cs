@@ -20,11 +20,11 @@ namespace PatrolCS.Common
             if (DeviceHelper.GetDeviceType(StatciDatacomHelper.DevicePath, out deviceType))
             {
                 StatciDatacomHelper.DeviceTypeNo = deviceType.ToString("X8");
-                PublicCS.FIsHaveGPS = (PublicCS.GetMeterAttribute(deviceType.ToString("X8"), "IsHaveGPS") == "1" ? true : false);
-                PublicCS.FIsHaveGPRS = (PublicCS.GetMeterAttribute(deviceType.ToString("X8"), "IsHaveGPRS") == "1" ? true : false);
-                PublicCS.FIsHaveMoreDevice = (PublicCS.GetMeterAttribute(deviceType.ToString("X8"), "HaveMoreDevice") == "1" ? true : false);
-                PublicCS.FIsEasyEvent = (PublicCS.GetMeterAttribute(deviceType.ToString("X8"), "EasyEventType") == "1" ? true : false);
-                PublicCS.FIsTpSetConnect = (PublicCS.GetMeterAttribute(deviceType.ToString("X8"), "SetTpConnect") == "1" ? true : false);
+                PublicCS.FIsHaveGPS = (PublicCS.GetMeterAttribute(deviceType.ToString("X8"), "IsHaveGPS") == "1");
+                PublicCS.FIsHaveGPRS = (PublicCS.GetMeterAttribute(deviceType.ToString("X8"), "IsHaveGPRS") == "1");
+                PublicCS.FIsHaveMoreDevice = (PublicCS.GetMeterAttribute(deviceType.ToString("X8"), "HaveMoreDevice") == "1");
+                PublicCS.FIsEasyEvent = (PublicCS.GetMeterAttribute(deviceType.ToString("X8"), "EasyEventType") == "1");
+                PublicCS.FIsTpSetConnect = (PublicCS.GetMeterAttribute(deviceType.ToString("X8"), "SetTpConnect") == "1");
             }
             else
             {

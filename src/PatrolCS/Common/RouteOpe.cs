@@ -216,9 +216,7 @@ namespace PatrolCS.Common
             {
                 route bll = new route();
 
-                DataTable dtRoute = bll.GetRouteInfo(PublicCS.LoginUser, strWhere).Tables[0];
-
-                return dtRoute;
+                return bll.GetRouteInfo(PublicCS.LoginUser, strWhere).Tables[0];
             }
             catch (Exception)
             {

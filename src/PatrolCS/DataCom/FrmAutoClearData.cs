@@ -16,7 +16,7 @@ namespace PatrolCS.DataCom
         private void FrmAutoClearData_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (chk_NoHint.Checked)
-                PublicCS.WriteIniData("DataComSetting", "HintClear", "True", AppDomain.CurrentDomain.BaseDirectory + "sys.ini");
+                PublicCS.WriteIniData("DataComSetting", "HintClear", "True", PublicCS.SysFilePath);
         }
     }
 }

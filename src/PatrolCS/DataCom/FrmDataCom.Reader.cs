@@ -64,7 +64,7 @@ namespace PatrolCS.DataCom
         private void FrmDataCom_Load(object sender, EventArgs e)
         {
             StringBuilder sbAutoClear = new StringBuilder(30);
-            PublicCS.ReadIniData("DataComSetting", "AutoClearData", "", sbAutoClear, 30, AppDomain.CurrentDomain.BaseDirectory + "sys.ini");
+            PublicCS.ReadIniData("DataComSetting", "AutoClearData", "", sbAutoClear, 30, PublicCS.SysFilePath);
             chkAutoClearRecords.Checked = sbAutoClear.ToString() == "True";
             RefreshDeviceInfo();
             tmr_CheckConnect.Start();
@@ -72,7 +72,7 @@ namespace PatrolCS.DataCom
 
         private void chkAutoClearRecords_CheckedChanged(object sender, EventArgs e)
         {
-            PublicCS.WriteIniData("DataComSetting", "AutoClearData", chkAutoClearRecords.Checked.ToString(), AppDomain.CurrentDomain.BaseDirectory + "sys.ini");
+            PublicCS.WriteIniData("DataComSetting", "AutoClearData", chkAutoClearRecords.Checked.ToString(), PublicCS.SysFilePath);
         }
 
         #region 检测巡检器

@@ -382,7 +382,7 @@ namespace PatrolCS.DataCom
 					if (this.dgrdPatrolRecords.Rows.Count > 0)
 					{
 						StringBuilder sbHintClear = new StringBuilder(30);
-						PublicCS.ReadIniData("DataComSetting", "HintClear", "", sbHintClear, 30, AppDomain.CurrentDomain.BaseDirectory + "sys.ini");
+						PublicCS.ReadIniData("DataComSetting", "HintClear", "", sbHintClear, 30, PublicCS.SysFilePath);
 						if (string.IsNullOrEmpty(sbHintClear.ToString()) || !bool.Parse(sbHintClear.ToString()))
 						{
 							FrmAutoClearData frmAutoClearData = new FrmAutoClearData();
@@ -402,12 +402,12 @@ namespace PatrolCS.DataCom
 									this.chkAutoClearRecords.Checked = false;
 								}));
 							}
-							PublicCS.WriteIniData("DataComSetting", "AutoClearData", this.chkAutoClearRecords.Checked.ToString(), AppDomain.CurrentDomain.BaseDirectory + "sys.ini");
+							PublicCS.WriteIniData("DataComSetting", "AutoClearData", this.chkAutoClearRecords.Checked.ToString(), PublicCS.SysFilePath);
 						}
 						else
 						{
 							StringBuilder sbAutoClear = new StringBuilder(30);
-							PublicCS.ReadIniData("DataComSetting", "AutoClearData", "", sbAutoClear, 30, AppDomain.CurrentDomain.BaseDirectory + "sys.ini");
+							PublicCS.ReadIniData("DataComSetting", "AutoClearData", "", sbAutoClear, 30, PublicCS.SysFilePath);
 							if (bool.Parse(sbAutoClear.ToString()))
 							{
 								this.patrolDeviceDCHelper.ClearRecord(StatciDatacomHelper.DevicePath);
