@@ -516,7 +516,7 @@ namespace GARSALIO.PatrolSDK
             byte[] path = System.Text.Encoding.ASCII.GetBytes(DevicePath);
 
             byte[] name = System.Text.Encoding.GetEncoding(936).GetBytes(InspectorInfo.name);
-            if (name.Length <= MAX_SPOT_EVENT_NUM)
+            if (name.Length < MAX_INSPECTOR_NAME_LEN)
             {
                 IntPtr pInfo = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(INSPECTORINFO)));
                 INSPECTORINFO info = (INSPECTORINFO)Marshal.PtrToStructure(pInfo, typeof(INSPECTORINFO));

@@ -34,7 +34,7 @@ namespace GARSALIO.PatrolSDK
         /// </summary>
         /// <param name="devicePath"></param>
         /// <returns></returns>
-        public List<string> GetLinknullNoExtensionFileNames(string devicePath, string fmp = "")
+        public List<string> GetLinknullNoExtensionFileNames(string devicePath, string nameType = "")
         {
             string filePath = this.LinknullDir + "index.lst";
 
@@ -61,15 +61,10 @@ namespace GARSALIO.PatrolSDK
                 if (fileBuffer[0] > 0)
                 {
                     string content = System.Text.Encoding.ASCII.GetString(fileBuffer);
-                    String flag = "\r\n";
-                    char[] chArr = new char[flag.Length];
-                    for (int j = 0; j < flag.Length; j++)
-                    {
-                        chArr[j] = flag[j];
-                    }
+                    char[] chArr = "\r\n".ToCharArray();
 
                     fileList = content.Split(chArr, StringSplitOptions.RemoveEmptyEntries).ToList();
-                    if (fmp == "2")
+                    if (nameType == "2")
                     {
                         //short name
                         for (int j = 0; j < fileList.Count; j++)
@@ -122,7 +117,7 @@ namespace GARSALIO.PatrolSDK
         /// </summary>
         /// <param name="devicePath"></param>
         /// <returns></returns>
-        public List<string> GetLinkNoExtensionFileNames(string devicePath, string fmp = "1")
+        public List<string> GetLinkNoExtensionFileNames(string devicePath, string nameType = "1")
         {
             string filePath = this.RootDir + "index.lst";
             uint fileLength = 0;
@@ -140,9 +135,7 @@ namespace GARSALIO.PatrolSDK
             }
 
             List<string> fileList = new List<string>();
-            String flag = "\r\n";
-            char[] chArr = new char[flag.Length];
-            for (int j = 0; j < flag.Length; j++) { chArr[j] = flag[j]; }
+            char[] chArr = "\r\n".ToCharArray();
             if (rt && fileLength != 0)
             {
                 byte[] fileBuffer = new byte[fileLength];
@@ -175,7 +168,7 @@ namespace GARSALIO.PatrolSDK
                                 }
                             }
                         }
-                        if (fmp == "2")
+                        if (nameType == "2")
                         {
                             //long name
                             for (int i = 0; i < fileList.Count; i++)
@@ -243,9 +236,7 @@ namespace GARSALIO.PatrolSDK
             {
                 filePath = this.LinknullDir + fileNameNoExtension + imgExtension;
             }
-            bool rt = false;
-            rt = this.fileSDK.DeleteDFile(devicePath, filePath);
-            return rt;
+            return this.fileSDK.DeleteDFile(devicePath, filePath);
         }
 
         /// <summary>
@@ -255,9 +246,7 @@ namespace GARSALIO.PatrolSDK
         /// <returns></returns>
         public bool DeleteAllFile(string devicePath)
         {
-            bool rt = false;
-            rt = this.fileSDK.DeleteDFile((string)devicePath, "delete all");
-            return rt;
+            return this.fileSDK.DeleteDFile(devicePath, "delete all");
         }
     }
 

@@ -33,13 +33,10 @@ namespace GARSALIO.PatrolSDK
         /// <returns></returns>
         public bool GetDFileInfo(string DevicePath, string FilePath, out uint FileLength)
         {
-            uint FileLengh = 0;
             byte[] path = Encoding.ASCII.GetBytes(DevicePath);
             byte[] fpath = Encoding.ASCII.GetBytes(FilePath + "\0");
             byte[] ShortNameOut = new byte[16];
-            bool ret = funcGetDFileInfo(path, fpath, ShortNameOut, out FileLengh);
-            FileLength = FileLengh;
-            return ret;
+            return funcGetDFileInfo(path, fpath, ShortNameOut, out FileLength);
         }
 
 
@@ -56,11 +53,7 @@ namespace GARSALIO.PatrolSDK
         {
             byte[] path = Encoding.ASCII.GetBytes(DevicePath);
             buffer = new byte[nNumberOfBytesToRead];
-            uint NumberOfBytesReadLocal = 0;
-            bool ret = funcReadDFile(path, buffer, nNumberOfBytesToRead, out NumberOfBytesReadLocal, TimeOutMS);
-
-            NumberOfBytesRead = NumberOfBytesReadLocal;
-            return ret;
+            return funcReadDFile(path, buffer, nNumberOfBytesToRead, out NumberOfBytesRead, TimeOutMS);
         }
 
 

@@ -34,8 +34,7 @@ namespace GARSALIO.PatrolSDK
             {
                 uint bufferSize = (uint)fingerData.Length;
                 uint fingerCount = 0;
-                bool ret = fingerSDK.GetFingerprintStatus(DevicePath, fingerData, bufferSize, out fingerCount);
-                return ret;
+                return fingerSDK.GetFingerprintStatus(DevicePath, fingerData, bufferSize, out fingerCount);
             }
             else
             {
@@ -51,8 +50,7 @@ namespace GARSALIO.PatrolSDK
         /// <returns>成功返回true，失败返回false</returns>
         public bool GetFingerData(uint fingerIndex, out byte[] fingerData)
         {
-            bool ret = fingerSDK.GetFingerprintPattern(DevicePath, fingerIndex, out fingerData);
-            return ret;
+            return fingerSDK.GetFingerprintPattern(DevicePath, fingerIndex, out fingerData);
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace GARSALIO.PatrolSDK
         /// <returns></returns>
         public int[] GetNullFingerIndex(string DevicePath)
         {
-            int[] fingerList = null;
+            int[] fingerList;
             byte[] fingerData = new byte[256];
             byte[] path = Encoding.ASCII.GetBytes(DevicePath);
             uint fingerCount = 0;
@@ -93,13 +93,13 @@ namespace GARSALIO.PatrolSDK
         public bool GetFingerprintPattern(string DevicePath, uint index, out byte[] buffer)
         {
             byte[] path = Encoding.ASCII.GetBytes(DevicePath);
-            byte[] buffer1 = new byte[4096];
+            byte[] patternBuffer = new byte[4096];
             uint DataSize = 0;
-            bool ret= funcGetFingerprintPattern(path, index, buffer1, (uint)buffer1.Length, out DataSize);
+            bool ret= funcGetFingerprintPattern(path, index, patternBuffer, (uint)patternBuffer.Length, out DataSize);
             if (ret)
             {
                 buffer = new byte[DataSize];
-                Array.Copy(buffer1, buffer, DataSize);
+                Array.Copy(patternBuffer, buffer, DataSize);
             }
             else
             {

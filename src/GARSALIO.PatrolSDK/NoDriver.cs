@@ -117,8 +117,7 @@ namespace GARSALIO.PatrolSDK
         {
             // The enum values are cast straight to uint, so their numbers must match what the
             // native export expects.
-            uint retvalue = funcEnumDeviceByProtocolAndPort((uint)protocol, (uint)PortType);
-            return retvalue;
+            return funcEnumDeviceByProtocolAndPort((uint)protocol, (uint)PortType);
         }
 
         /// <summary>
@@ -138,8 +137,7 @@ namespace GARSALIO.PatrolSDK
         /// <returns>枚举到的设备个数</returns>
         public uint EnumNoDriverStickDevice()
         {
-            uint retvalue = funcEnumNoDriverStickDevice();
-            return retvalue;
+            return funcEnumNoDriverStickDevice();
         }
 
         /// <summary>
@@ -167,8 +165,7 @@ namespace GARSALIO.PatrolSDK
             // A path returned by GetDevicePath keeps its zero padding, so the bytes built here end
             // in zeros as well.
             byte[] path = System.Text.Encoding.ASCII.GetBytes(DevicePath);
-            uint id = funcGetDeviceID(path);
-            return id;
+            return funcGetDeviceID(path);
         }
         /// <summary>
         /// 得到设备类型
@@ -181,8 +178,7 @@ namespace GARSALIO.PatrolSDK
             byte[] path = System.Text.Encoding.ASCII.GetBytes(DevicePath);
             // The native call writes the type straight into the caller's out variable, even when
             // it reports failure.
-            bool retvalue = funcGetDeviceType(path, out type);
-            return retvalue;
+            return funcGetDeviceType(path, out type);
         }
         /// <summary>
         /// 得到设备时间
@@ -213,8 +209,7 @@ namespace GARSALIO.PatrolSDK
         {
             byte[] path = System.Text.Encoding.ASCII.GetBytes(DevicePath);
             // Passes no time, only the path; the export chooses the time it sets.
-            bool retvalue = funcSetDeviceTime(path);
-            return retvalue;
+            return funcSetDeviceTime(path);
         }
         /// <summary>
         /// 设置设备当前时间
@@ -224,14 +219,13 @@ namespace GARSALIO.PatrolSDK
         /// <param name="month">待设置时间的月份</param>
         /// <param name="day">待设置时间的日期</param>
         /// <param name="hour">待设置时间的小时</param>
-        /// <param name="minite">待设置时间的分钟</param>
+        /// <param name="minute">待设置时间的分钟</param>
         /// <param name="second">待设置时间的秒</param>
         /// <returns>成功则返回ture</returns>
-        public bool SetDeviceTimeEx(string DevicePath, int year, int month, int day, int hour, int minite, int second)
+        public bool SetDeviceTimeEx(string DevicePath, int year, int month, int day, int hour, int minute, int second)
         {
             byte[] path = System.Text.Encoding.ASCII.GetBytes(DevicePath);
-            bool retvalue = funcSetDeviceTimeEx(path, year, month, day, hour, minite, second);
-            return retvalue;
+            return funcSetDeviceTimeEx(path, year, month, day, hour, minute, second);
         }
 
         /// <summary>
@@ -309,7 +303,7 @@ namespace GARSALIO.PatrolSDK
                     dt[i] = new DateTime(2000, 1, 1, 0, 0, 0);
                     // Each entry is a second count from 2000-01-01; for example 3600 gives
                     // 2000-01-01 01:00:00.
-                    dt[i] = dt[i].AddSeconds((double)record[i]);
+                    dt[i] = dt[i].AddSeconds(record[i]);
                 }
                 return dt;
             }
@@ -324,8 +318,7 @@ namespace GARSALIO.PatrolSDK
         public bool ClearCrashRecord(string DevicePath)
         {
             byte[] path = System.Text.Encoding.ASCII.GetBytes(DevicePath);
-            bool retvalue = funcClearCrashRecord(path);
-            return retvalue;
+            return funcClearCrashRecord(path);
         }
 
         /// <summary>
@@ -403,7 +396,7 @@ namespace GARSALIO.PatrolSDK
                     // seconds 86400 the time is 2000-01-02 00:00:00.
                     sr[i].CardID = record[i * 2];
                     sr[i].dt = new DateTime(2000, 1, 1, 0, 0, 0);
-                    sr[i].dt = sr[i].dt.AddSeconds((double)record[i * 2 + 1]);
+                    sr[i].dt = sr[i].dt.AddSeconds(record[i * 2 + 1]);
                 }
                 return sr;
             }
@@ -431,7 +424,7 @@ namespace GARSALIO.PatrolSDK
                 uint size = (uint)Marshal.SizeOf(typeof(StickRcdAndDevID));
                 // The record count is the filled byte count divided by 12, so 36 bytes give 3
                 // records and any leftover bytes are dropped.
-                NumberRead = (uint)(RecordBytesNumber / size);
+                NumberRead = RecordBytesNumber / size;
                 StickRecordAndDeviceID[] sr = new StickRecordAndDeviceID[NumberRead];
                 for (int i = 0; i < NumberRead; i++)
                 {
@@ -448,7 +441,7 @@ namespace GARSALIO.PatrolSDK
                     // Seconds are read as a signed Int32; bytes 00 00 00 3C give 60, so the time
                     // is 2000-01-01 00:01:00.
                     Int32 t = IPAddress.NetworkToHostOrder((int)(tmp.dt));
-                    sr[i].dt = sr[i].dt.AddSeconds((double)t);
+                    sr[i].dt = sr[i].dt.AddSeconds(t);
                 }
 
                 return sr;
@@ -491,8 +484,7 @@ namespace GARSALIO.PatrolSDK
         public bool ClearRecord(string DevicePath)
         {
             byte[] path = System.Text.Encoding.ASCII.GetBytes(DevicePath);
-            bool retvalue = funcClearRecord(path);
-            return retvalue;
+            return funcClearRecord(path);
         }
 
 
@@ -516,7 +508,7 @@ namespace GARSALIO.PatrolSDK
                         out ushort hour, out ushort minute, out ushort second);
         private delegate bool Type_SetDeviceTime(byte[] path);
         private delegate bool Type_SetDeviceTimeEx(byte[] path, int year, int month, int day,
-                                        int hour, int minite, int second);
+                                        int hour, int minute, int second);
         private delegate bool Type_GetVersionString(byte[] path, byte[] version);//查询
         private delegate bool Type_GetRecordCapacity(byte[] path, out uint RecordCapacity);
         private delegate bool Type_GetCrashRecordCount(byte[] path, out uint CrashRecordCount);

@@ -36,8 +36,7 @@ namespace GARSALIO.PatrolSDK
         public uint EnumDeviceByProtocolAndPort(PROTOCOL protocol, PROTTYPE PortType)
         {
             // PROTOCOL and PROTTYPE values go through unchanged as their underlying numbers.
-            uint retvalue = funcEnumDeviceByProtocolAndPort((uint)protocol, (uint)PortType);
-            return retvalue;
+            return funcEnumDeviceByProtocolAndPort((uint)protocol, (uint)PortType);
         }
 
         private delegate uint Type_EnumDeviceByProtocolAndPort(uint protocol, uint PortType);
