@@ -26,9 +26,9 @@ namespace PatrolCS.BLL
         {
             return dal.GetItemLogic(RouteID, ArsCardID, AppItemID);
         }
-        public System.Data.DataSet GetRoutLogicData(string RouteID)
+        public System.Data.DataSet GetRouteLogicData(string RouteID)
         {
-            return dal.GetRoutLogicData(RouteID);
+            return dal.GetRouteLogicData(RouteID);
         }
         public int DeleteItemLogic(int AppItemID, int RouteID, int ArsCardID, string lstAppLogicID)
         {

@@ -292,7 +292,7 @@ namespace PatrolCS.DAL
                 else if (MeterType == 3)
                 {
                     dtOriginData = new origindata().GetItemDataByRoute(routeId).Tables[0];
-                    dtLogicData = new spotoptionitemgroup().GetRoutLogicData(routeId.ToString()).Tables[0];
+                    dtLogicData = new spotoptionitemgroup().GetRouteLogicData(routeId.ToString()).Tables[0];
                     dtRouteUnit = new routeunit().GetRouteUnit(routeId.ToString()).Tables[0];
                 }
 
@@ -538,7 +538,7 @@ namespace PatrolCS.DAL
                 else if (MeterType == 3)
                 {
                     dtOriginData = new origindata().GetItemDataByRoute(RouteIDs).Tables[0];
-                    dtLogicData = new spotoptionitemgroup().GetRoutLogicData(RouteIDs).Tables[0];
+                    dtLogicData = new spotoptionitemgroup().GetRouteLogicData(RouteIDs).Tables[0];
                     dtRouteUnit = new routeunit().GetRouteUnit(RouteIDs).Tables[0];
                 }
 
@@ -1867,7 +1867,7 @@ namespace PatrolCS.DAL
                     else if (MeterType == 3)
                     {
                         dtOriginData = new origindata().GetItemDataByRoute(routeID).Tables[0];
-                        dtLogicData = new spotoptionitemgroup().GetRoutLogicData(routeID.ToString()).Tables[0];
+                        dtLogicData = new spotoptionitemgroup().GetRouteLogicData(routeID.ToString()).Tables[0];
                         dtRouteUnit = new routeunit().GetRouteUnit(routeID.ToString()).Tables[0];
                     }
                 }
@@ -2730,7 +2730,7 @@ namespace PatrolCS.DAL
                         else if (MeterType == 3)
                         {
                             dtOriginData = new origindata().GetItemDataByRoute(RouteID).Tables[0];
-                            dtLogicData = new spotoptionitemgroup().GetRoutLogicData(RouteID.ToString()).Tables[0];
+                            dtLogicData = new spotoptionitemgroup().GetRouteLogicData(RouteID.ToString()).Tables[0];
                             dtRouteUnit = new routeunit().GetRouteUnit(RouteID.ToString()).Tables[0];
                         }
                     }

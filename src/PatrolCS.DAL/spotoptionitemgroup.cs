@@ -290,7 +290,7 @@ namespace PatrolCS.DAL
             strSql.Append("ORDER BY IL.Orders ASC ");
             return DbHelper.Query(strSql.ToString());
         }
-        public DataSet GetRoutLogicData(string RouteID)
+        public DataSet GetRouteLogicData(string RouteID)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("SELECT RL.RouteLogicItemID AS AppLogicID, L.LogicID, L.LogicName FROM routelogicitems AS RL ");

@@ -286,7 +286,7 @@ namespace PatrolCS.DataCom
                     DataTable dtItemInfo = new PatrolCS.BLL.checkitemforspot().GetRouteItemData(intRouteID).Tables[0];
                     // All five tables are read before anything is sent: route item names, option
                     // names, units, the items of each spot and the option groups of each spot.
-                    DataTable dtLogic = new PatrolCS.BLL.spotoptionitemgroup().GetRoutLogicData(intRouteID.ToString()).Tables[0];
+                    DataTable dtLogic = new PatrolCS.BLL.spotoptionitemgroup().GetRouteLogicData(intRouteID.ToString()).Tables[0];
                     DataTable dtUnit = new PatrolCS.BLL.routeunit().GetRouteUnit(intRouteID.ToString()).Tables[0];
                     DataTable dtItem = new PatrolCS.BLL.checkitemforspot().GetList(" RouteID = " + intRouteID).Tables[0];
                     DataTable dtLogicSpot = new PatrolCS.BLL.spotoptionitemgroup().GetList(" RouteID = " + intRouteID).Tables[0];

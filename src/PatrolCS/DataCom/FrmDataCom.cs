@@ -45,7 +45,7 @@ namespace PatrolCS.DataCom
 				DataTable dtUnknownCards = new UnknownCards().GetList("").Tables[0];
 				DataTable dtFingerBind = new fingeranduserbindinfo().GetList(string.Format(" DeviceID = '{0}' ", StatciDatacomHelper.DeviceTypeNo + StatciDatacomHelper.DeviceNo)).Tables[0];
 				DataTable dtRouteItems = new checkitemforspot().GetRouteItemData(routeId).Tables[0];
-				DataTable dtRouteLogic = new spotoptionitemgroup().GetRoutLogicData(routeId.ToString()).Tables[0];
+				DataTable dtRouteLogic = new spotoptionitemgroup().GetRouteLogicData(routeId.ToString()).Tables[0];
 				DataTable dtSpotItems = new checkitemforspot().GetList(" RouteID = " + routeId.ToString()).Tables[0];
 				string unknownAreaName = PublicCS.GetControlTxt("DataReport", "UnKnownArs");
 				string unknownUserName = PublicCS.GetControlTxt("DataReport", "UnKnownUser");
